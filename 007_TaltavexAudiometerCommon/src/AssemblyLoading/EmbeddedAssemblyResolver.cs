@@ -1,0 +1,133 @@
+using System.Runtime.CompilerServices;
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Security.Cryptography;
+using RuntimeSupport;
+using MetadataSupport;
+using System.Text;
+
+namespace AssemblyLoading
+{
+    /// <summary>
+    /// Serves assemblies the runtime cannot find by loading them from manifest resources of this
+    /// assembly.
+    /// </summary>
+    internal class EmbeddedAssemblyResolver
+    {
+        private Hashtable loadedAssemblies;
+
+        /// <summary>
+        /// Guards against subscribing the resolve handler more than once per process.
+        /// </summary>
+        private static bool registered;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public EmbeddedAssemblyResolver()
+        {
+            AppDomain appDomain = AppDomain.CurrentDomain;
+            appDomain.AssemblyResolve += OnAssemblyResolve;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void Register()
+        {
+            // Not synchronized, so two threads calling at the same time could both register.
+            if (registered == false)
+            {
+                registered = true;
+                // The instance stays alive through the AssemblyResolve subscription made in its
+                // constructor.
+                new EmbeddedAssemblyResolver();
+            }
+
+            return;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private Assembly OnAssemblyResolve(object source, ResolveEventArgs e)
+        {
+            // Created lazily on the first resolve request, keyed by short assembly name.
+            if (loadedAssemblies == null)
+            {
+                loadedAssemblies = new Hashtable();
+            }
+
+            // A name that is already cached skips the resource lookup and is answered from the
+            // cache below.
+            if (loadedAssemblies[GetShortName(e.Name.Trim())] == null)
+            {
+                try
+                {
+                    RSACryptoServiceProvider.UseMachineKeyStore = true;
+                    MD5 mD5 = new MD5CryptoServiceProvider();
+
+                    // The resource name is the prefix plus the Base64 MD5 of the UTF-16 short
+                    // name, so version, culture and key never affect the lookup.
+                    byte[] hash = Encoding.Unicode.GetBytes(GetShortName(e.Name.Trim()));
+                    var str = Convert.ToBase64String(mD5.ComputeHash(hash));
+                    Stream manifestResourceStream = typeof(MetadataTokenResolver).Assembly.GetManifestResourceStream("aT0m067Nf" + str);
+                    // A missing resource leaves the cache unchanged and the handler returns null,
+                    // letting normal probing fail as usual.
+                    if (manifestResourceStream != null)
+                    {
+                        BinaryReader binaryReader;
+                        try
+                        {
+                            binaryReader = new BinaryReader(manifestResourceStream);
+                            binaryReader.BaseStream.Position = 0L;
+                            // Reads the whole stream in one call; a short read would leave
+                            // trailing zero bytes in the image.
+                            byte[] array = new byte[manifestResourceStream.Length];
+                            binaryReader.Read(array, 0, array.Length);
+                            binaryReader.Close();
+                            Assembly assembly = Assembly.Load(array);
+                            // Keyed by the loaded assembly's own name; if it differs from the
+                            // requested name the request still resolves to null.
+                            loadedAssemblies.Add(GetShortName(assembly.FullName.Trim()), assembly);
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+
+            string text = "";
+            string text2 = "";
+            Assembly requestedAssembly = null;
+            try
+            {
+                text = e.Name.Trim();
+                text2 = GetShortName(text);
+                if (loadedAssemblies[text2] != null)
+                {
+                    requestedAssembly = (Assembly)loadedAssemblies[text2];
+                }
+            }
+            catch
+            {
+            }
+
+            // Null tells the runtime this handler could not supply the assembly.
+            return requestedAssembly;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string GetShortName(string assemblyName)
+        {
+            string text = assemblyName.Trim();
+            int num = text.IndexOf(',');
+            if (num >= 0)
+            {
+                text = text.Substring(0, num);
+            }
+
+            return text;
+        }
+    }
+}

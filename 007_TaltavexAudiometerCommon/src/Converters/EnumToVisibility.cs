@@ -1,0 +1,40 @@
+using System;
+using System.Globalization;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Data;
+
+namespace Taltavex.Audiometer.Common.Converters
+{
+	/// <summary>
+	/// Shows the element (Visible) when the value's ToString matches one of the comma-separated
+	/// names in the parameter, and Collapsed otherwise.
+	/// </summary>
+	public class EnumToVisibility : IValueConverter
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public object Convert(object value, Type targetType, object parameter, CultureInfo cultureInfo)
+		{
+			// A null value or null parameter throws. Matching is case-sensitive against each
+			// trimmed entry.
+			string text = value.ToString();
+			string obj = parameter.ToString();
+			char[] separator = new char[1] { ',' };
+			string[] array = obj.Split(separator);
+			foreach (string text2 in array)
+			{
+				if (text == text2.Trim())
+				{
+					return Visibility.Visible;
+				}
+			}
+			return Visibility.Collapsed;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo cultureInfo)
+		{
+			return null;
+		}
+	}
+}

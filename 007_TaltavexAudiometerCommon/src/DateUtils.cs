@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Taltavex.Audiometer.Common
+{
+	public static class DateUtils
+	{
+		/// <summary>
+		/// An empty string stands for a missing date. Otherwise the date is formatted with the
+		/// current culture's default format.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string FormatDate(DateTime? date)
+		{
+			if (date == null)
+			{
+				return string.Empty;
+			}
+			return string.Format("{0}", date.Value);
+		}
+	}
+}

@@ -1,0 +1,177 @@
+using System;
+using System.Runtime.CompilerServices;
+using Taltavex.Audio.DataTypes;
+using StimulusAudioChannel = Taltavex.Audio.DataTypes.AudioChannel;
+using StimulusLogicalOutputType = Taltavex.Audio.DataTypes.LogicalOutputType;
+
+namespace Taltavex.Audiometer.Common
+{
+	/// <summary>
+	/// Maps between ear, channel and output enums. Any value not handled throws
+	/// InvalidOperationException, so adding an enum member means adding a case here.
+	/// </summary>
+	public static class EnumConversions
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static ChannelTarget ToChannelTarget(ChannelSide side)
+		{
+			ChannelSide channelSide = side;
+			if (channelSide == ChannelSide.Left)
+			{
+				return ChannelTarget.Left;
+			}
+			if (channelSide == ChannelSide.Right)
+			{
+				return ChannelTarget.Right;
+			}
+			throw new InvalidOperationException("Unsupported channel side.");
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static ChannelTarget ToChannelTarget(ChannelPriority priority)
+		{
+			ChannelPriority channelPriority = priority;
+			if (channelPriority == ChannelPriority.Primary)
+			{
+				return ChannelTarget.Primary;
+			}
+			if (channelPriority == ChannelPriority.Secondary)
+			{
+				return ChannelTarget.Secondary;
+			}
+			throw new InvalidOperationException("Unsupported channel priority.");
+		}
+
+		/// <summary>
+		/// Binaural has no single channel side, so it throws here.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static ChannelSide ToChannelSide(Ear ear)
+		{
+			Ear ear2 = ear;
+			if (ear2 == Ear.Left)
+			{
+				return ChannelSide.Left;
+			}
+			if (ear2 == Ear.Right)
+			{
+				return ChannelSide.Right;
+			}
+			throw new InvalidOperationException("Unsupported ear.");
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static Ear ToEar(ChannelSide side)
+		{
+			ChannelSide channelSide = side;
+			if (channelSide == ChannelSide.Left)
+			{
+				return Ear.Left;
+			}
+			if (channelSide == ChannelSide.Right)
+			{
+				return Ear.Right;
+			}
+			throw new InvalidOperationException("Unsupported channel side.");
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static ChannelSide ToOpposite(ChannelSide side)
+		{
+			ChannelSide channelSide = side;
+			if (channelSide == ChannelSide.Left)
+			{
+				return ChannelSide.Right;
+			}
+			if (channelSide == ChannelSide.Right)
+			{
+				return ChannelSide.Left;
+			}
+			throw new InvalidOperationException("Unsupported channel side.");
+		}
+
+		/// <summary>
+		/// Binaural maps to itself, unlike the other conversions, which accept only Left and Right.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static Ear ToOpposite(Ear ear)
+		{
+			Ear ear2 = ear;
+			switch (ear2)
+			{
+			case Ear.Left:
+				return Ear.Right;
+			case Ear.Right:
+				return Ear.Left;
+			case Ear.Binaural:
+				return Ear.Binaural;
+			default:
+				throw new InvalidOperationException("Unsupported ear.");
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static StimulusAudioChannel ToAudioChannel(ChannelSide side)
+		{
+			ChannelSide channelSide = side;
+			if (channelSide == ChannelSide.Left)
+			{
+				return StimulusAudioChannel.Left;
+			}
+			if (channelSide == ChannelSide.Right)
+			{
+				return StimulusAudioChannel.Right;
+			}
+			throw new InvalidOperationException("Unsupported channel side.");
+		}
+
+		/// <summary>
+		/// All three air outputs collapse into a single Air conduction, so this mapping cannot be
+		/// reversed.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static Conduction ToConduction(OutputType output)
+		{
+			OutputType outputType = output;
+			switch (outputType)
+			{
+			case OutputType.AirHeadphones:
+			case OutputType.AirHighFrequency:
+			case OutputType.AirInsert:
+				return Conduction.Air;
+			case OutputType.Bone:
+				return Conduction.Bone;
+			case OutputType.FreeField:
+				return Conduction.FreeField;
+			default:
+				throw new InvalidOperationException("Unsupported output type.");
+			}
+		}
+
+		/// <summary>
+		/// FreeField is handled in the default branch. Any other value there throws.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static StimulusLogicalOutputType ToLogicalOutput(OutputType output)
+		{
+			OutputType outputType = output;
+			switch (outputType)
+			{
+			case OutputType.AirHeadphones:
+				return StimulusLogicalOutputType.AirHeadphones;
+			case OutputType.AirHighFrequency:
+				return StimulusLogicalOutputType.AirHighFrequency;
+			case OutputType.AirInsert:
+				return StimulusLogicalOutputType.AirInsert;
+			case OutputType.Bone:
+				return StimulusLogicalOutputType.Bone;
+			default:
+				if (outputType != OutputType.FreeField)
+				{
+					throw new InvalidOperationException("Unsupported output type.");
+				}
+				return StimulusLogicalOutputType.FreeField;
+			}
+		}
+	}
+}

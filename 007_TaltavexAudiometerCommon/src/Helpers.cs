@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+namespace Taltavex.Audiometer.Common
+{
+	public static class Helpers
+	{
+		/// <summary>
+		/// Enumerates the input twice, so a single-pass or lazy source may give different counts.
+		/// Equality uses the default comparer.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static bool IsUnique<T>(IEnumerable<T> inputList)
+		{
+			return inputList.Distinct().Count() == inputList.Count();
+		}
+
+		/// <summary>
+		/// Count() walks the whole sequence when it is not a collection.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static bool IsNullOrEmpty<T>(IEnumerable<T> list)
+		{
+			return list == null || list.Count() == 0;
+		}
+	}
+}

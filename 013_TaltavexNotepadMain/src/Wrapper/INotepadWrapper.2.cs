@@ -1,0 +1,22 @@
+namespace Taltavex.Notepad.Main.Wrapper
+{
+    /// <summary>
+    /// Интерфейс обертки для модуля редактирования заметок
+    /// </summary>
+    public interface INotepadWrapper
+    {
+        /// <summary>
+        /// Отображение окна редактирования заметки
+        /// </summary>
+        /// <param name="notes">Текст</param>
+        /// <param name="readOnly">Режим только для просмотра.</param>
+        string ShowEditCommentWindow(string notes, bool readOnly);
+
+        /// <summary>
+        /// Выбор языка
+        /// </summary>
+        /// <param name="language">Код языка</param>
+        /// <param name="logMethod">Ссылка на метод для логирования</param>
+        void Setup(string language, System.Action<System.Diagnostics.TraceEventType, string> logMethod);
+    }
+}

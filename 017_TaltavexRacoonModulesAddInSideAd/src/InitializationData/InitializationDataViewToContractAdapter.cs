@@ -1,0 +1,45 @@
+using Taltavex.Racoon.Modules.Contract.Contracts;
+using System.AddIn.Pipeline;
+using System.AddIn.Contract;
+using System.Diagnostics;
+using System.AddIn.Pipeline;
+
+namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.InitializationData
+{
+	/// <summary>
+	/// Presents startup data views as contracts. ContractBase provides the token-based lifetime
+	/// that the far side acquires.
+	/// </summary>
+	public class InitializationDataViewToContractAdapter : ContractBase, Taltavex.Racoon.Modules.Contract.Contracts.IInitializationDataContract
+	{
+		private Taltavex.Racoon.Modules.AddInView.Contracts.IInitializationData _view;
+
+		public InitializationDataViewToContractAdapter(Taltavex.Racoon.Modules.AddInView.Contracts.IInitializationData view)
+		{
+			_view = view;
+		}
+
+        public byte[] LocalSettings
+		{
+			get
+			{
+                return _view.LocalSettings;
+			}
+
+		}
+
+	    public void Log(TraceEventType eventType, string message)
+	    {
+	        // Log calls are forwarded to the view unchanged.
+	        _view.Log(eventType, message);
+	    }
+
+	    /// <summary>
+	    /// Used by the reverse conversion to recover the original view.
+	    /// </summary>
+	    internal Taltavex.Racoon.Modules.AddInView.Contracts.IInitializationData GetSourceView()
+	    {
+	        return _view;
+	    }
+	}
+}
