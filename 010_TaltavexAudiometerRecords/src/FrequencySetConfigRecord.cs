@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Taltavex.Audiometer.Common;
-using Taltavex.Audiometer.Common.Files;
 
 namespace Taltavex.Audiometer.Records
 {

@@ -3,7 +3,6 @@ using System.Linq;
 
 using Taltavex.Audio.DataTypes;
 using Taltavex.Audiometer.Common;
-using Taltavex.Audiometer.Common.Files;
 
 namespace Taltavex.Audiometer.Records
 {

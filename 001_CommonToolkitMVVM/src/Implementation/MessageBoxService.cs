@@ -9,6 +9,8 @@ namespace CommonToolkit.MVVM.Implementation
     /// </summary>
     public class MessageBoxService : IMessageBoxService
     {
+        private readonly IModalWindowManager _windowManager;
+
         public MessageBoxService(IModalWindowManager windowManager)
         {
             _windowManager = windowManager;

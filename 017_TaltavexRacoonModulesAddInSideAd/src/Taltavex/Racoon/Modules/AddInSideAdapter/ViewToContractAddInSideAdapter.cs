@@ -100,7 +100,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter
         /// </summary>
         public void LoadAction(IActionRecordContract action, AccessMode mode, IRacoonStateContract stateContract, IRacoonCallbackContract callbackContract)
         {
-            _contract.LoadAction(ActionRecordHostAdapter.ContractToViewAdapter(action), mode, RacoonStateHostAdapter.ContractToViewAdapter(stateContract), RacoonCallbackHostAdapter.ContractToViewAdapter(callbackContract));
+            _contract.LoadAction(ActionRecordHostAdapter.ContractToViewAdapter(action), (AddInView.AccessMode)mode, RacoonStateHostAdapter.ContractToViewAdapter(stateContract), RacoonCallbackHostAdapter.ContractToViewAdapter(callbackContract));
         }
 
         /// <summary>
