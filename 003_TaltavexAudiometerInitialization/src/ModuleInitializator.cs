@@ -1,22 +1,25 @@
 using System;
+using System.Diagnostics;
 using System.Reflection;
+using CommonToolkit.MVVM.Contract;
+using CommonToolkit.MVVM.Implementation;
+using CommonToolkit.MVVM.Implementation.Localization;
 using CommonToolkit.MVVM.Utilities;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Taltavex.Audiometer.Common;
 using Taltavex.Audiometer.DataLayer;
-using Taltavex.Audiometer.Logic;
+using Taltavex.Audiometer.DataLayer.Services.Interfaces;
+using Taltavex.Audiometer.Infrastructure.Commands;
+using Taltavex.Audiometer.Infrastructure.Logging;
 using Taltavex.Audiometer.Logic.Services;
-using Taltavex.Audiometer.Logic.Utils;
+using Taltavex.Audiometer.Logic.Services.Interfaces;
 using Taltavex.Audiometer.Printing;
+using Taltavex.Audiometer.Printing.ViewModels;
 using Taltavex.Audiometer.Settings;
 using Taltavex.Audiometer.ViewModels;
-using Taltavex.Audiometer.ViewModels.Tests.Disabled;
-using Taltavex.Audiometer.ViewModels.Tests.Impedans;
-using Taltavex.Audiometer.ViewModels.Tests.Langenbeck;
-using Taltavex.Audiometer.ViewModels.Tests.Stapedialis;
-using Taltavex.Audiometer.ViewModels.Tests.Tonal;
-using Taltavex.Audiometer.ViewModels.Tests.Vestibular;
-using Taltavex.Notepad.Main;
+using Taltavex.Audiometer.ViewModels.Windows;
+using Taltavex.Audiometer.Views;
 
 namespace Taltavex.Audiometer.Initialization
 {
@@ -25,6 +28,52 @@ namespace Taltavex.Audiometer.Initialization
         private bool _isInitialized;        
 
         private IUnityContainer _container;
+
+        /// <summary>
+        /// Fills the container with the module's services, translations and windows, and turns
+        /// the accessibility shortcut keys off until Cleanup.
+        /// </summary>
+        public void Initialize(Action<TraceEventType, string> logMethod, IUnityContainer container)
+        {
+            AppDomain.CurrentDomain.AssemblyResolve += OnAssemblyResolve;
+
+            RegisterServices(container);
+            container
+                .RegisterType<ITranslationManager, TranslationManager>(new ContainerControlledLifetimeManager())
+                .RegisterType<IModalWindowManager, ModalWindowManager>(new ContainerControlledLifetimeManager())
+                .RegisterType<IMessageBoxService, MessageBoxService>(new ContainerControlledLifetimeManager())
+                .RegisterType<IMainWindowViewModel, MainWindowViewModel>(new ContainerControlledLifetimeManager())
+                .RegisterType<IPrintingWindowViewModel, PrintingWindowViewModel>(new ContainerControlledLifetimeManager());
+
+            container.Resolve<ILogger>().Initialize(logMethod);
+            container.Resolve<ITranslationManager>().LoadLanguages(FileUtils.GetAbsolutePath("Translations"));
+            container.Resolve<IModalWindowManager>()
+                .SetResolveMethod(type => container.Resolve(type))
+                .RegisterWindow<MainWindow, IMainWindowViewModel>()
+                .RegisterWindow<PrintingWindow, IPrintingWindowViewModel>();
+
+            KeyboardUtils.ToggleAccessibilityShortcutKeys(false);
+            _container = container;
+            _isInitialized = true;
+        }
+
+        /// <summary>
+        /// Registers the services that hold the module's data and settings; each is one instance
+        /// for the container.
+        /// </summary>
+        public static void RegisterServices(IUnityContainer container)
+        {
+            SettingsBootstrapper.RegisterTypes(container);
+            container
+                .RegisterType<ILogger, Logger>(new ContainerControlledLifetimeManager())
+                .RegisterType<ICommandAvailability, CommandAvailability>(new ContainerControlledLifetimeManager())
+                .RegisterType<IPatientProvider, PatientProvider>(new ContainerControlledLifetimeManager())
+                .RegisterType<SessionDataService>(new ContainerControlledLifetimeManager())
+                .RegisterType<ISessionDataProvider, SessionDataService>()
+                .RegisterType<ISessionDataPersistenceOperations, SessionDataService>()
+                .RegisterType<IUserSettingsPersistenceOperations, UserSettingsPersistence>(new ContainerControlledLifetimeManager())
+                .RegisterType<ILocalSettingsPersistenceOperations, LocalSettingsPersistence>(new ContainerControlledLifetimeManager());
+        }
 
         /// <summary>
         /// Throws if called before initialization or twice; turns the accessibility shortcut keys

@@ -1,6 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Taltavex.Audiometer.Settings.Implementation;
 using Taltavex.Audiometer.Settings.Interfaces;
 
