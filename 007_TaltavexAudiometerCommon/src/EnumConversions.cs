@@ -46,7 +46,7 @@ namespace Taltavex.Audiometer.Common
 		/// Binaural has no single channel side, so it throws here.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static ChannelSide ToChannelSide(Ear ear)
+		public static ChannelSide ToChannelSide(this Ear ear)
 		{
 			Ear ear2 = ear;
 			if (ear2 == Ear.Left)
@@ -61,7 +61,7 @@ namespace Taltavex.Audiometer.Common
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static Ear ToEar(ChannelSide side)
+		public static Ear ToEar(this ChannelSide side)
 		{
 			ChannelSide channelSide = side;
 			if (channelSide == ChannelSide.Left)
@@ -94,7 +94,7 @@ namespace Taltavex.Audiometer.Common
 		/// Binaural maps to itself, unlike the other conversions, which accept only Left and Right.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static Ear ToOpposite(Ear ear)
+		public static Ear ToOpposite(this Ear ear)
 		{
 			Ear ear2 = ear;
 			switch (ear2)
@@ -130,7 +130,7 @@ namespace Taltavex.Audiometer.Common
 		/// reversed.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static Conduction ToConduction(OutputType output)
+		public static Conduction ToConduction(this OutputType output)
 		{
 			OutputType outputType = output;
 			switch (outputType)

@@ -1,4 +1,5 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Taltavex.Audiometer.NOAHModule.Services.Implementation;
 using Taltavex.Audiometer.NOAHModule.Services.Interfaces;
 

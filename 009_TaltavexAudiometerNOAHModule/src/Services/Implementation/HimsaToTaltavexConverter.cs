@@ -37,21 +37,21 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
                 // uncomfortable. Null or invalid curves are dropped rather than failing the whole
                 // conversion.
                 toneData.Curves.AddRange(
-                    source.ToneThresholdAudiogram.Select(a => ConstructToneCurve(a, TestType.ThresholdLevel)).Where(
+                    source.ToneThresholdAudiogram.Select(a => ConstructToneCurve(a, TestType.Threshold)).Where(
                         c => c != null && ToneTests.IsValidToneCurve(c.ID)));
             }
 
             if (source.MostComfortableLevel != null)
             {
                 toneData.Curves.AddRange(
-                    source.MostComfortableLevel.Select(a => ConstructToneCurve(a, TestType.MaxComfortLevel)).Where(
+                    source.MostComfortableLevel.Select(a => ConstructToneCurve(a, TestType.MCL)).Where(
                         c => c != null && ToneTests.IsValidToneCurve(c.ID)));
             }
 
             if (source.UncomfortableLevel != null)
             {
                 toneData.Curves.AddRange(
-                    source.UncomfortableLevel.Select(a => ConstructToneCurve(a, TestType.UncomfortableLoudnessLevel)).
+                    source.UncomfortableLevel.Select(a => ConstructToneCurve(a, TestType.UCL)).
                         Where(c => c != null && ToneTests.IsValidToneCurve(c.ID)));
             }
 
@@ -91,7 +91,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
                 // numbered from 3 upward in input order. The counter lives on the instance, so it
                 // is reset here to make each conversion number its curves the same way.
                 curveOtherNum = curveOtherNumDefault;
-                result.Curves.AddRange(source.Select(c => ConstructSpeechCurve(c)));
+                result.Curves.AddRange(source.Select(c => ConstructSpeechCurve(c)).Where(c => c != null));
             }
             
             return result;
@@ -103,7 +103,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
 
             if (source != null)
             {
-                result.Curves.AddRange(source.Select(c => ConstructSISICurve(c)));
+                result.Curves.AddRange(source.Select(c => ConstructSISICurve(c)).Where(c => c != null));
             }
 
             return result;
@@ -253,7 +253,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
         {
             var ear = GetEar(conditions.StimulusSignalOutput);
             // A binaural output cannot name one side, so no channel side is returned.
-            if (ear == null || ear.Value == Ear.Both)
+            if (ear == null || ear.Value == Ear.Binaural)
             {
                 return null;
             }
@@ -272,7 +272,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
             var conduction = outputType.Value.ToConduction();
             var ear = GetEar(conditions.StimulusSignalOutput);
 
-            // Unlike SISI and speech, tone curves accept binaural output (Ear.Both).
+            // Unlike SISI and speech, tone curves accept binaural output (Ear.Binaural).
             if (ear == null)
             {
                 return null;
@@ -287,7 +287,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
 
             // SISI and speech curves are tied to one ear. Binaural and unrecognised outputs give
             // no ID, and the curve is then discarded.
-            if (ear == null || ear.Value == Ear.Both)
+            if (ear == null || ear.Value == Ear.Binaural)
             {
                 return null;
             }
@@ -299,7 +299,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
         {
             var ear = GetEar(conditions.StimulusSignalOutput);
 
-            if (ear == null || ear.Value == Ear.Both)
+            if (ear == null || ear.Value == Ear.Binaural)
             {
                 return null;
             }
@@ -396,7 +396,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
             switch (source)
             {
                 case AudioMetricMeasurementConditions_TypeStimulusSignalType.PureTone:
-                    return Stimulus.PureTone;
+                    return Stimulus.Tone;
                 case
                     AudioMetricMeasurementConditions_TypeStimulusSignalType.Warble:
                     return Stimulus.Warble;
@@ -408,7 +408,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
                     return Stimulus.WhiteNoise;
                 case
                     AudioMetricMeasurementConditions_TypeStimulusSignalType.NarrowBandNoise:
-                    return Stimulus.NarrowBand;
+                    return Stimulus.NarrowbandNoise;
                 // No signal means no channel at all, so callers drop the curve or leave masking
                 // unset.
                 case
@@ -416,7 +416,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
                     return null;
                 // Signal types not listed fall back to pure tone rather than rejecting the curve.
                 default:
-                    return Stimulus.PureTone;
+                    return Stimulus.Tone;
             }
         }
 
@@ -437,7 +437,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
             }
             if (text.EndsWith("Binaural"))
             {
-                return Ear.Both;
+                return Ear.Binaural;
             }
 
             // Names without a Left, Right or Binaural suffix give no ear, so their curves are
@@ -451,7 +451,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
 
             if (text.StartsWith("Air"))
             {
-                return OutputType.Air;
+                return OutputType.AirHeadphones;
             }
             if (text.StartsWith("Bone"))
             {
@@ -460,11 +460,11 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
             // Free-field output maps to the speaker.
             if (text.StartsWith("FreeField"))
             {
-                return OutputType.Speaker;
+                return OutputType.FreeField;
             }
             if (text.StartsWith("Insert"))
             {
-                return OutputType.Insert;
+                return OutputType.AirInsert;
             }
 
             return null;

@@ -70,18 +70,18 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
         {
             // Curves are split by test type; a curve of any other type is dropped without error.
             // Like the speech query, this one is deferred and is built twice.
-            var tha = source.Curves.Where(c => c.ID.Test == TestType.ThresholdTest)
+            var tha = source.Curves.Where(c => c.ID.Test == TestType.Threshold)
                 .Select(c => BuildToneTHRAudiogram(c));
             if (tha.Count() > 0)
                 target.ToneThresholdAudiogram = tha.ToArray();
 
             // ToArray runs here already, so the ToArray below only copies the finished array.
-            var mclValues = source.Curves.Where(c => c.ID.Test == TestType.MostComfortableLevelTest)
+            var mclValues = source.Curves.Where(c => c.ID.Test == TestType.MCL)
                 .Select(c => BuildToneMCLAudiogram(c)).ToArray();
             if (mclValues.Count() > 0)
                 target.MostComfortableLevel = mclValues.ToArray();
 
-            var uclValues = source.Curves.Where(c => c.ID.Test == TestType.UncomfortableLevelTest)
+            var uclValues = source.Curves.Where(c => c.ID.Test == TestType.UCL)
                 .Select(c => BuildToneUCLAudiogram(c)).ToArray();
             if (uclValues.Count() > 0)
                 target.UncomfortableLevel = uclValues.ToArray();
@@ -480,8 +480,8 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
         private static SignalOutput_Type GetSignalOutput(Taltavex.Audiometer.Common.Ear ear,
                                                          Taltavex.Audiometer.Common.OutputType output)
         {
-            if (output == Taltavex.Audiometer.Common.OutputType.AirPhones ||
-                output == Taltavex.Audiometer.Common.OutputType.AirPhonesWithFCDevice)
+            if (output == Taltavex.Audiometer.Common.OutputType.AirHeadphones ||
+                output == Taltavex.Audiometer.Common.OutputType.AirHighFrequency)
             {
                 return ear == Taltavex.Audiometer.Common.Ear.Left
                            ? SignalOutput_Type.
@@ -492,7 +492,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
                                  : SignalOutput_Type.AirConductorBinaural;
             }
 
-            if (output == Taltavex.Audiometer.Common.OutputType.InserPhones)
+            if (output == Taltavex.Audiometer.Common.OutputType.AirInsert)
             {
                 return ear == Taltavex.Audiometer.Common.Ear.Left
                            ? SignalOutput_Type.
@@ -503,7 +503,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
                                  : SignalOutput_Type.InsertPhoneBinaural;
             }
 
-            if (output == Taltavex.Audiometer.Common.OutputType.BoneVibrator)
+            if (output == Taltavex.Audiometer.Common.OutputType.Bone)
             {
                 return ear == Taltavex.Audiometer.Common.Ear.Left
                            ? SignalOutput_Type.
@@ -514,7 +514,7 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
                                  : SignalOutput_Type.BoneConductorBinaural;
             }
 
-            if (output == Taltavex.Audiometer.Common.OutputType.SoundField)
+            if (output == Taltavex.Audiometer.Common.OutputType.FreeField)
             {
                 return ear == Taltavex.Audiometer.Common.Ear.Left
                            ? SignalOutput_Type.FreeFieldLeft
@@ -547,17 +547,17 @@ namespace Taltavex.Audiometer.NOAHModule.Services.Implementation
         {
             switch (source)
             {
-                case Taltavex.Audiometer.Common.Stimulus.PureTone:
+                case Taltavex.Audiometer.Common.Stimulus.Tone:
                     return AudioMetricMeasurementConditions_TypeStimulusSignalType.PureTone;
                 case Taltavex.Audiometer.Common.Stimulus.Warble:
                     return AudioMetricMeasurementConditions_TypeStimulusSignalType.Warble;
-                case Taltavex.Audiometer.Common.Stimulus.NarrowBandNoise:
+                case Taltavex.Audiometer.Common.Stimulus.NarrowbandNoise:
                     return AudioMetricMeasurementConditions_TypeStimulusSignalType.NarrowBandNoise;
                 case Taltavex.Audiometer.Common.Stimulus.WhiteNoise:
                     return AudioMetricMeasurementConditions_TypeStimulusSignalType.WhiteNoise;
                 case Taltavex.Audiometer.Common.Stimulus.PinkNoise:
                     return AudioMetricMeasurementConditions_TypeStimulusSignalType.PinkNoise;
-                case Taltavex.Audiometer.Common.Stimulus.SpeechNoise:
+                case Taltavex.Audiometer.Common.Stimulus.Speech:
                     return AudioMetricMeasurementConditions_TypeStimulusSignalType.SpeechNoise;
                 default:
                     throw new InvalidOperationException("Unknown Stimulus");

@@ -1,0 +1,12 @@
+using Taltavex.Audiometer.DataLayer.Format.Taltavex;
+
+namespace Taltavex.Audiometer.NOAHModule.Services.Interfaces
+{
+    /// <summary>
+    /// Converts an audiogram read from NOAH to the audiometer's own data.
+    /// </summary>
+    public interface IHimsaToTaltavexConverter
+    {
+        TaltavexAudiometerData ConvertHimsaToTaltavex(HIMSAAudiometricStandard source);
+    }
+}

@@ -1,0 +1,12 @@
+using Taltavex.Audiometer.DataLayer.Format.Taltavex;
+
+namespace Taltavex.Audiometer.NOAHModule.Services.Interfaces
+{
+    /// <summary>
+    /// Converts the audiometer's own data to an audiogram to be saved in NOAH.
+    /// </summary>
+    public interface ITaltavexToHimsaConverter
+    {
+        HIMSAAudiometricStandard ConvertTaltavexToHimsa(TaltavexAudiometerData source);
+    }
+}
