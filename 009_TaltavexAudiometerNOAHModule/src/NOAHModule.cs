@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows;
 using CommonToolkit.MVVM.Contract;
 using Himsa.Noah.Modules;
-using Microsoft.Practices.Unity;
+using Unity;
 using Taltavex.Audiometer.DataLayer.Format.Taltavex;
 using Taltavex.Audiometer.DataLayer.Services.Interfaces;
 using Taltavex.Audiometer.Infrastructure;
@@ -250,6 +250,12 @@ namespace Taltavex.Audiometer.NOAHModule
 
         private void Disconnect()
         {
+            // Already done when NOAH announced its shutdown.
+            if (_api == null)
+            {
+                return;
+            }
+
             _api.EventPublisher.Notify -= HandleNOAHEvent;
             _api.Disconnect();
             _api = null;
@@ -351,12 +357,13 @@ namespace Taltavex.Audiometer.NOAHModule
 
         private void SaveUserSettingsToNOAH(byte[] settings)
         {
-            _api.CurrentUser.SetSetupData(settings);
+            // After a NOAH shutdown there is no host left to keep them.
+            _api?.CurrentUser.SetSetupData(settings);
         }
 
         private bool SaveSessionDataToNOAH(byte[] serializedSource)
         {
-            if (_api.CurrentSession == null)
+            if (_api == null || _api.CurrentSession == null)
             {
                 MessageBoxService.ShowInformation(Translation["MessageBody_UnableToSaveNoNOAHPatient"], Translation["MessageTitle_OperationError"]);
                 return false;
@@ -437,8 +444,8 @@ namespace Taltavex.Audiometer.NOAHModule
             var desiredCulture = new CultureInfo(_api.LanguageId);
             bool foundLanguage = false;
             // Walks up the culture parents until a translated language matches. For example, de-AT
-            // is tried, then de, then the invariant culture, whose parent is itself.
-            while (desiredCulture != null)
+            // is tried, then de; the walk stops at the invariant culture, whose parent is itself.
+            while (!desiredCulture.Equals(CultureInfo.InvariantCulture))
             {
                 if (Translation.AllLanguages.Contains(desiredCulture))
                 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using Taltavex.Audiometer.Common;
 using Taltavex.Audiometer.DataLayer.Points;
 
@@ -47,6 +48,12 @@ namespace Taltavex.Audiometer.DataLayer.Format.Taltavex
         public ChannelData BothChannelsData { get; set; }
         public List<ABLBPoint> Points { get; set; }
         public ChannelSide BetterEarChannel { get; set; }
+
+        /// <summary>
+        /// Leaves the better ear out of the XML while it is unset (zero, no ChannelSide value).
+        /// </summary>
+        [XmlIgnore]
+        public bool BetterEarChannelSpecified { get { return BetterEarChannel != 0; } }
     }
 
     /// <summary>
