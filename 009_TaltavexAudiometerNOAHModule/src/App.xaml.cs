@@ -24,6 +24,9 @@ namespace Taltavex.Audiometer.NOAHModule
                 if (createdNew)
                 {
                     _module.Launch(); 
+                    // Launch returns when the module is done; after an error, or a window closed
+                    // by its title bar, nothing else would end the application.
+                    Current.Shutdown();
                 }
                 else
                 {
