@@ -112,7 +112,6 @@ namespace Taltavex.Tests
             manager.UnloadSettings();
 
             Assert.Equal(new[] { defaults, defaults }, saved);
-            Assert.Null(manager.Settings);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Taltavex.Audiometer.Settings.Implementation
   {
     private static readonly XmlSerializer Serializer = new XmlSerializer( typeof( T ) );
 
-    public T Settings { get; private set; }
+    private T _settings;
 
     public event EventHandler<SaveRequestedEventArgs> SaveRequested;
 
@@ -21,34 +21,34 @@ namespace Taltavex.Audiometer.Settings.Implementation
     {
       if ( data == null || data.Length == 0 )
       {
-        Settings = new T();
-        Settings.SetDefault();
+        _settings = new T();
+        _settings.SetDefault();
       }
       else
       {
         using ( var stream = new MemoryStream( data ) )
         {
-          Settings = (T)Serializer.Deserialize( stream );
+          _settings = (T)Serializer.Deserialize( stream );
         }
       }
 
-      Settings.Fix();
+      _settings.Fix();
     }
 
     public void UnloadSettings()
     {
-      if ( Settings == null )
+      if ( _settings == null )
       {
         return;
       }
 
       using ( var stream = new MemoryStream() )
       {
-        Serializer.Serialize( stream, Settings );
+        Serializer.Serialize( stream, _settings );
         SaveRequested?.Invoke( this, new SaveRequestedEventArgs( stream.ToArray() ) );
       }
 
-      Settings = null;
+      _settings = null;
     }
   }
 }

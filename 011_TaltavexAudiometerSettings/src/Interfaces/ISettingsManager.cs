@@ -9,8 +9,6 @@ namespace Taltavex.Audiometer.Settings.Interfaces
   /// </summary>
   public interface ISettingsManager<T> where T : ISettingsCollection
   {
-    T Settings { get; }
-
     event EventHandler<SaveRequestedEventArgs> SaveRequested;
 
     /// <summary>
