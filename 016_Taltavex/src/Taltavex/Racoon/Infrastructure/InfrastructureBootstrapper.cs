@@ -3,7 +3,8 @@ using CommonToolkit.MVVM.Contract;
 using CommonToolkit.MVVM.Implementation;
 using CommonToolkit.MVVM.Implementation.Localization;
 using GalaSoft.MvvmLight.Messaging;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 
 namespace Taltavex.Racoon.Infrastructure;
 
