@@ -7,6 +7,9 @@ namespace Taltavex.Racoon.UI.Controls
         /// <summary>
         /// MainWindow focuses the first-name field; keep its name.
         /// </summary>
-        public AdvancedSearchView() => InitializeComponent();
+        public AdvancedSearchView()
+        {
+            InitializeComponent();
+        }
     }
 }
