@@ -8,7 +8,8 @@ using CommonToolkit.MVVM.Contract;
 using CommonToolkit.MVVM.Implementation;
 using CommonToolkit.MVVM.Implementation.Localization;
 using GalaSoft.MvvmLight.Threading;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Taltavex.Notepad.Main.ViewModels;
 using Taltavex.Notepad.Main.Views;
 using Taltavex.Notepad.Views;
@@ -59,6 +60,7 @@ namespace Taltavex.Notepad.Main
             {
                 if (_isInitialized)
                     throw new InvalidOperationException("already initialized");
+                _initData = initData;
 
                 // Captures the dispatcher of the calling thread. SaveSessionDataCompleted depends
                 // on it to reach the UI thread, so Initialize must be called on the UI thread.
@@ -70,12 +72,14 @@ namespace Taltavex.Notepad.Main
                 _container.RegisterType<ITranslationManager, TranslationManager>(new ContainerControlledLifetimeManager())
                         .RegisterType<IMessageBoxService, MessageBoxService>(new ContainerControlledLifetimeManager())
                         .RegisterType<IModalWindowManager, ModalWindowManager>(new ContainerControlledLifetimeManager())
-                        .RegisterType<NotepadWindowViewModel>(new ContainerControlledLifetimeManager());
+                        .RegisterType<NotepadWindowViewModel>(new ContainerControlledLifetimeManager())
+                        .RegisterType<PrintingWindowViewModel>(new ContainerControlledLifetimeManager());
 
                 // initialize ModalWindowManager
                 _container.Resolve<IModalWindowManager>()
                     .SetResolveMethod(t => _container.Resolve(t))
-                    .RegisterWindow<NotepadWindow, NotepadWindowViewModel>();
+                    .RegisterWindow<NotepadWindow, NotepadWindowViewModel>()
+                    .RegisterWindow<PrintingWindow, PrintingWindowViewModel>();
 
                 // initialize TranslationManager        
                 _container.Resolve<ITranslationManager>().LoadLanguages(translationsPath);
@@ -84,7 +88,6 @@ namespace Taltavex.Notepad.Main
                 // LoadAction last loaded.
                 _previewControl = new NotepadPreviewControl { DataContext = _container.Resolve<NotepadWindowViewModel>() };
 
-                _initData = initData;
                 _isInitialized = true;
             }
             catch (Exception ex)
@@ -315,7 +318,8 @@ namespace Taltavex.Notepad.Main
         {
             // The exception is appended with ToString, so the log entry includes the type, message
             // and stack trace.
-            _initData.Log(TraceEventType.Critical, "Error in notepad: " + ex);
+            if (_initData != null)
+                _initData.Log(TraceEventType.Critical, "Error in notepad: " + ex);
         }
     }
 }

@@ -2,9 +2,11 @@ using System;
 using System.Text;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using Microsoft.Practices.Unity;
+using Unity;
 using CommonToolkit.MVVM.Contract;
 using System.Windows;
+using Taltavex.Racoon.Modules.AddInView;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 
 namespace Taltavex.Notepad.Main.ViewModels
 {
@@ -18,6 +20,9 @@ namespace Taltavex.Notepad.Main.ViewModels
 
         [Dependency]
         public IModalWindowManager WindowManager { get; set; }
+
+        [Dependency]
+        public IUnityContainer Container { get; set; }
 
 		private string _text = "";
 		public string Text 
@@ -257,10 +262,23 @@ namespace Taltavex.Notepad.Main.ViewModels
 			_hasUnsavedChanges = false;
 		}
 
+		/// <summary>
+		/// Racoon add-in form: saves go back to the host through callback, and a read-only access
+		/// mode makes the note read-only.
+		/// </summary>
+		public void Load(string text, AccessMode mode, IRacoonCallback callback)
+		{
+			var notepadCallback = new NotepadCallback();
+			notepadCallback.SaveRequested += (s, e) => callback.SaveSessionData(notepadCallback.Data, new DataType());
+			Load(text, notepadCallback, Container);
+			IsReadOnly = mode == AccessMode.ReadOnly;
+		}
+
 		public void Unload()
 		{
 			_callback = null;
 			Text = "";
+			_hasUnsavedChanges = false;
 		}
 
 		/// <summary>

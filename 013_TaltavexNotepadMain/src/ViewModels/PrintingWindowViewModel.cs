@@ -7,7 +7,7 @@ using CommonToolkit.MVVM.Contract;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Taltavex.Notepad.Main.ViewModels
 {
@@ -196,32 +196,22 @@ namespace Taltavex.Notepad.Main.ViewModels
 
                     PrintPrieviewTransformX = minScalling;
                     PrintPrieviewTransformY = minScalling;
-                }
-                else
-                {
-                    MessageBox.Show("Print Error: GetPrintCapabilities");
-                }
 
-                // The window measures and arranges the preview at the page origin and size, so
-                // PrintVisual lays it out as on the page.
-                if (pc.PageImageableArea != null)
-                {
+                    // The window measures and arranges the preview at the page origin and size, so
+                    // PrintVisual lays it out as on the page.
                     Size size = new Size(pc.PageImageableArea.ExtentWidth,
                                          pc.PageImageableArea.ExtentHeight);
 
                     Messenger.Default.Send<Rect>(new Rect(new Point(pc.PageImageableArea.OriginWidth,
                                                              pc.PageImageableArea.OriginHeight), size));
 
+                    // The translated Window_Printing text becomes the print job description.
+                    pDialog.PrintVisual(printMe, Translation["Window_Printing"]);
                 }
                 else
                 {
                     MessageBox.Show("Print Error: GetPrintCapabilities");
                 }
-
-
-                // The translated Window_Printing text becomes the print job description.
-                pDialog.PrintVisual(printMe, Translation["Window_Printing"]);
-                
             }
 
             // Restores the zoom that was overwritten by the page-fit scale.

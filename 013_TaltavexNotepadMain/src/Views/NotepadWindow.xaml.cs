@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using CommonToolkit.MVVM.Infrastructure;
-using Microsoft.Practices.Unity;
+using Unity;
 using Taltavex.Notepad.Main.ViewModels;
 using System.Windows.Threading;
 

@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.Practices.Unity;
+using Unity;
 using CommonToolkit.MVVM.Contract;
 using CommonToolkit.MVVM.Infrastructure;
 using GalaSoft.MvvmLight.Messaging;

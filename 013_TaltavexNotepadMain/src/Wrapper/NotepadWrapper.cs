@@ -1,6 +1,7 @@
 using System;
 using System.Text;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Taltavex.Notepad.Main.ViewModels;
 using Taltavex.Notepad.Main.Views;
 using CommonToolkit.MVVM.Implementation;
@@ -48,6 +49,7 @@ namespace Taltavex.Notepad.Main.Wrapper
 		{
 			var viewModel = _container.Resolve<NotepadWindowViewModel>();
 			viewModel.NotInEmbeddedMode = false;
+			viewModel.IsReadOnly = readOnly;
 
 			// A new callback per call, so Data from an earlier session cannot leak into this
 			// result.
