@@ -58,9 +58,9 @@ namespace Taltavex.Racoon.Modules.HostSideAdapter.MinorAdapters.PatientRecord
         {
             get
             {
-                // The contract's Sex value is returned where the view declares
-                // Taltavex.Racoon.Common.Sex, so both must resolve to the same enum.
-                return _contract.Sex;
+                // The enum is converted by its numeric value, so the contract's Sex and
+                // Taltavex.Racoon.Common.Sex must keep the same numbers for the same members.
+                return (Taltavex.Racoon.Common.Sex)_contract.Sex;
             }
         }
 

@@ -51,14 +51,14 @@ namespace Taltavex.Racoon.Modules.HostSideAdapter.MinorAdapters.PatientRecord
         }
 
         /// <summary>
-        /// Declared as the contract-side Sex while reading the view's Sex, so both names must refer
-        /// to one enum.
+        /// Declared as the contract-side Sex and converted from the view's Sex by numeric value, so
+        /// both enums must keep the same numbers for the same members.
         /// </summary>
         public Taltavex.Racoon.Modules.Contract.Sex Sex
         {
             get
             {
-                return _view.Sex;
+                return (Taltavex.Racoon.Modules.Contract.Sex)_view.Sex;
             }
         }
 

@@ -1,3 +1,4 @@
+using System.AddIn.Contract;
 using System.AddIn.Pipeline;
 using Taltavex.Racoon.Modules.Contract.Contracts;
 using Taltavex.Racoon.Modules.HostView.Contracts;

@@ -39,9 +39,9 @@ namespace Taltavex.Racoon.Modules.HostSideAdapter.MinorAdapters.ResourceRecord
         {
             get
             {
-                // Returned as the host-view FileType from the contract's value, so both must
-                // resolve to one enum.
-                return _contract.FileType;
+                // Converted from the contract's value by number, so both FileType enums must keep
+                // the same numbers for the same members.
+                return (Taltavex.Racoon.Modules.HostView.FileType)_contract.FileType;
             }
         }
 

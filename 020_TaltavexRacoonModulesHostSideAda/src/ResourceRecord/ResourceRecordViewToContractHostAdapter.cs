@@ -33,14 +33,14 @@ namespace Taltavex.Racoon.Modules.HostSideAdapter.MinorAdapters.ResourceRecord
         }
 
         /// <summary>
-        /// Declared with the contract-side FileType while returning the view's value, so both names
-        /// must refer to one enum.
+        /// Declared with the contract-side FileType and converted from the view's value by number,
+        /// so both enums must keep the same numbers for the same members.
         /// </summary>
         public Taltavex.Racoon.Modules.Contract.FileType FileType
         {
             get
             {
-                return _view.FileType;
+                return (Taltavex.Racoon.Modules.Contract.FileType)_view.FileType;
             }
         }
 

@@ -89,11 +89,11 @@ namespace Taltavex.Racoon.Modules.HostSideAdapter
 
 		/// <summary>
 		/// Each host view argument is wrapped in its own contract adapter before it crosses, while
-		/// mode is passed as it is.
+		/// mode is converted by its numeric value.
 		/// </summary>
 		public void LoadAction(IActionRecord action, AccessMode mode, IRacoonState stateContract, IRacoonCallback callbackContract)
 		{
-			_contract.LoadAction(ActionRecordHostAdapter.ViewToContractAdapter(action), mode, RacoonStateHostAdapter.ViewToContractAdapter(stateContract),
+			_contract.LoadAction(ActionRecordHostAdapter.ViewToContractAdapter(action), (Contract.AccessMode)mode, RacoonStateHostAdapter.ViewToContractAdapter(stateContract),
 				RacoonCallbackHostAdapter.ViewToContractAdapter(callbackContract));
 		}
 
