@@ -119,6 +119,13 @@ namespace CommonToolkit.MVVM.Implementation
             // finish inside this call.
             window.ShowDialog();
 
+            // A window closed by its own title bar did not go through CloseCurrentWindow, so it
+            // still stands on the stack and would become the next window's owner.
+            if (this._windowStack.Count > 0 && this._windowStack.Peek() == window)
+            {
+                this._windowStack.Pop();
+            }
+
             vm.IsWindowOpened = false;
 
             this.CleanupWindow(window);
