@@ -46,7 +46,9 @@ namespace CommonToolkit.MVVM.Utils
         {
             if (msg == WM_KEYDOWN || msg == WM_KEYUP || msg == WM_SYSKEYDOWN || msg == WM_SYSKEYUP)
             {
-                Int32 iLparam = (int)lParam;
+                // Only the low 32 bits carry key data; on a 64-bit process a key-up lParam has bit
+                // 31 set, which the unchecked narrowing keeps instead of overflowing.
+                Int32 iLparam = (int)lParam.ToInt64();
                 // Bits 16-23 of lParam hold the scan code, bit 24 the extended flag, and bit 30
                 // the prior key state. For example, 0x401C0001 gives scan code 0x1C, not extended,
                 // repeat.
@@ -80,8 +82,10 @@ namespace CommonToolkit.MVVM.Utils
 
         public void Dispose()
         {
-            _source.RemoveHook(_hook);
-            _source.Dispose();
+            // Only the hook is removed; the source belongs to the window, which stays open. A
+            // handler disposed before Loaded never got a source.
+            if (_source != null)
+                _source.RemoveHook(_hook);
             _window.Loaded -= HandleWindowLoaded;
         }
 
