@@ -8,24 +8,27 @@ namespace CommonToolkit.WPF.Controls
     public class FixedAspectRatioContentControl : ContentControl
     {
         public static readonly DependencyProperty AspectRatioXProperty = DependencyProperty.Register("AspectRatioX", typeof(double), typeof(FixedAspectRatioContentControl),
-        new UIPropertyMetadata((double)0));
+        new UIPropertyMetadata((double)0, (d, e) => ((FixedAspectRatioContentControl)d).AspectRatioChanged(d, EventArgs.Empty)));
         public static readonly DependencyProperty AspectRatioYProperty = DependencyProperty.Register("AspectRatioY", typeof(double), typeof(FixedAspectRatioContentControl),
-        new UIPropertyMetadata((double)0));
+        new UIPropertyMetadata((double)0, (d, e) => ((FixedAspectRatioContentControl)d).AspectRatioChanged(d, EventArgs.Empty)));
 
         public FixedAspectRatioContentControl()
         {
-            // Property descriptors are used so that replacing the content or changing either ratio
-            // value resizes the content without waiting for a container resize.
-            DependencyPropertyDescriptor.FromProperty(FixedAspectRatioContentControl.ContentProperty, typeof(FixedAspectRatioContentControl)).AddValueChanged(this, new EventHandler(ContentChanged));
-            DependencyPropertyDescriptor.FromProperty(FixedAspectRatioContentControl.AspectRatioXProperty, typeof(FixedAspectRatioContentControl)).AddValueChanged(this, new EventHandler(AspectRatioChanged));
-            DependencyPropertyDescriptor.FromProperty(FixedAspectRatioContentControl.AspectRatioYProperty, typeof(FixedAspectRatioContentControl)).AddValueChanged(this, new EventHandler(AspectRatioChanged));
-
+            // Replacing the content (OnContentChanged) or changing either ratio value (the property
+            // change callbacks, which keep no reference to this control) resizes the content
+            // without waiting for a container resize.
             SizeChanged += new SizeChangedEventHandler(FixedAspectRatioContentControl_SizeChanged);
         }
 
         void FixedAspectRatioContentControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             UpdateContentSize();
+        }
+
+        protected override void OnContentChanged(object oldContent, object newContent)
+        {
+            base.OnContentChanged(oldContent, newContent);
+            ContentChanged(this, EventArgs.Empty);
         }
 
         void ContentChanged(object sender, EventArgs args)

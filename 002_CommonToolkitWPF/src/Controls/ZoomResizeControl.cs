@@ -14,14 +14,8 @@ namespace CommonToolkit.WPF.Controls
 
         public ZoomResizeControl()
         {
-            // These descriptor handlers keep a reference to this control, so it stays reachable
-            // until they are removed.
-            DependencyPropertyDescriptor dpd = DependencyPropertyDescriptor.FromProperty(TargetZoomProperty, typeof(ZoomResizeControl));
-            dpd.AddValueChanged(this, new EventHandler(TargetZoomChanged));
-
-            DependencyPropertyDescriptor dpd2 = DependencyPropertyDescriptor.FromProperty(CurrentZoomProperty, typeof(ZoomResizeControl));
-            dpd2.AddValueChanged(this, new EventHandler(CurrentZoomChanged));
-
+            // TargetZoom and CurrentZoom changes arrive through their property change callbacks,
+            // which keep no reference to this control.
             this.SizeChanged += ZoomResizeControl_SizeChanged;
             this.Initialized += ZoomResizeControl_Initialized;
         }
@@ -110,8 +104,8 @@ namespace CommonToolkit.WPF.Controls
 
         #region DependencyProperties
 
-        public static readonly DependencyProperty CurrentZoomProperty = DependencyProperty.Register("CurrentZoom", typeof(double), typeof(ZoomResizeControl), new UIPropertyMetadata(1.0));
-        public static readonly DependencyProperty TargetZoomProperty = DependencyProperty.Register("TargetZoom", typeof(double), typeof(ZoomResizeControl), new UIPropertyMetadata(1.0));
+        public static readonly DependencyProperty CurrentZoomProperty = DependencyProperty.Register("CurrentZoom", typeof(double), typeof(ZoomResizeControl), new UIPropertyMetadata(1.0, (d, e) => ((ZoomResizeControl)d).CurrentZoomChanged(d, EventArgs.Empty)));
+        public static readonly DependencyProperty TargetZoomProperty = DependencyProperty.Register("TargetZoom", typeof(double), typeof(ZoomResizeControl), new UIPropertyMetadata(1.0, (d, e) => ((ZoomResizeControl)d).TargetZoomChanged(d, EventArgs.Empty)));
         public static readonly DependencyProperty AnimationDurationProperty = DependencyProperty.Register("AnimationDuration", typeof(double), typeof(ZoomResizeControl), new UIPropertyMetadata(0.2));
 
         #endregion
