@@ -301,7 +301,17 @@ namespace Taltavex.Audio.Generator
             m_operation = AsyncOperationManager.CreateOperation(null);
 
             m_controller.Open();
-            m_player.Open();
+            try
+            {
+                m_player.Open();
+            }
+            catch
+            {
+                // The controller opened above is closed again, so the object is left fully closed.
+                m_controller.Close();
+                m_operation.OperationCompleted();
+                throw;
+            }
 
             // Set last: if any step above throws, the object still reports itself closed.
             m_isOpened = true;

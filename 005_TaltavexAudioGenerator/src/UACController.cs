@@ -101,6 +101,9 @@ namespace Taltavex.Audio.Generator
 
         void StartThreads()
         {
+            // A controller opened again after Close starts with the finishing flag cleared.
+            m_isFinishing = false;
+
             //start sound chip writing thread
             m_writingThread = new Thread(new ThreadStart(WritingThreadMethod));
             m_writingThread.Start();
@@ -168,17 +171,24 @@ namespace Taltavex.Audio.Generator
                 }
                 catch(Exception ex)
                 {
-                    if(UACExceptionOccurred!=null)
+                    // The handler is read once, so an unsubscribe between check and call is
+                    // harmless.
+                    Action<Exception> onException = UACExceptionOccurred;
+                    if(onException!=null)
                     {
-                        UACExceptionOccurred(ex);
+                        onException(ex);
                     }
                 }
                 finally
                 {
                     // The pending slot is cleared even when the write fails, so the next
                     // ApplyChangesAsync call is accepted and WaitUntilReady never blocks forever.
-                    m_pendingState = null;
-                    m_appliedChangesEvent.Set();
+                    // Both happen under the lock, so a call queued in between keeps its Reset.
+                    lock (m_writingPadlock)
+                    {
+                        m_pendingState = null;
+                        m_appliedChangesEvent.Set();
+                    }
                 }
             }
         }
@@ -194,9 +204,10 @@ namespace Taltavex.Audio.Generator
                     // interval may go unseen.
                     if (state != m_lastButtonState)
                     {
-                        if (ButtonStateChanged != null)
+                        Action<ButtonState> onChanged = ButtonStateChanged;
+                        if (onChanged != null)
                         {
-                            ButtonStateChanged(state);
+                            onChanged(state);
                         }
                         m_lastButtonState = state;
                     }
@@ -325,10 +336,10 @@ namespace Taltavex.Audio.Generator
                 }
                 m_pendingState = newState;
                 m_delayMiliseconds = delayMiliseconds;
+                // Reset happens under the lock and before the writer is woken, so a WaitUntilReady
+                // call that follows this method cannot return before the write completes.
+                m_appliedChangesEvent.Reset();
             }
-            // Reset happens before the writer is woken, so a WaitUntilReady call that follows this
-            // method cannot return before the write completes.
-            m_appliedChangesEvent.Reset();
             m_applyChangesEvent.Set();
         }
 

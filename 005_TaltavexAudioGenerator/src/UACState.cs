@@ -365,8 +365,8 @@ public class UACState
     #region Constructors
     public UACState(UACState source)
     {
-        // Copies register mirrors and GPIO state, but m_USBUpstream, m_USBUpstreamSourceSelector
-        // and m_MicSwitchSwapped keep their default values of zero and false.
+        // Copies every register mirror, the GPIO state and the mic switch swap, so saving the copy
+        // writes the same device state as the source.
         m_ADCMixerGain = source.m_ADCMixerGain;
         m_USBMixerGain = source.m_USBMixerGain;
         m_I2SMixerGain = source.m_I2SMixerGain;
@@ -380,6 +380,9 @@ public class UACState
         m_GPIOState_high = source.m_GPIOState_high;
         m_SilenceTime = source.m_SilenceTime;
         m_InputModeSetting = source.m_InputModeSetting;
+        m_USBUpstream = source.m_USBUpstream;
+        m_USBUpstreamSourceSelector = source.m_USBUpstreamSourceSelector;
+        m_MicSwitchSwapped = source.m_MicSwitchSwapped;
     }
 
     internal UACState( int sampleFrequency, bool setMax )
@@ -389,10 +392,9 @@ public class UACState
         m_converterConfig = 0x3B;
         m_SilenceTime = DateTime.MinValue;
         SetDefault(setMax);
-        // The sample frequency takes the 15 bits from bit 2 up; mask 0xFFFE0003 keeps bits 0..1
-        // and bit 17 upward. Example: 48000 << 2 = 192000. A value over 32767 would spill into
-        // bits that the mask keeps.
-        m_USBUpstream = (m_USBUpstream & 0xFFFE0003) | (uint)(sampleFrequency << 2);
+        // The sample frequency takes the 16 bits from bit 2 up; mask 0xFFFC0003 keeps bits 0..1
+        // and bit 18 upward. Example: 48000 << 2 = 192000.
+        m_USBUpstream = (m_USBUpstream & 0xFFFC0003) | (uint)(sampleFrequency << 2);
     }
     #endregion
     //==================================================================================
@@ -829,7 +831,9 @@ public class UACState
                 return (Relay) m_relays;
             } else {
                 byte gpio = m_GPIOState;
-                if ( (gpio & GPIO4) != 0 ) {
+                // The relay line is GPIO4 of the high byte, as GetRelayState reads it; GPIO4 of
+                // the low byte is the mic switch.
+                if ( (m_GPIOState_high & GPIO4) != 0 ) {
                     return Relay.Right1;
                 } else {
                     return (gpio & GPIO0) != 0 ? Relay.Right1 : default(Relay);
@@ -841,10 +845,9 @@ public class UACState
                 m_relays = (byte) value;
             } else {
                 byte gpio;
-                // This setter clears GPIO4 for Right1, but SetRelayState sets it, so the two paths
-                // leave different high-byte states for the same relay.
+                // Right1 sets GPIO4 as SetRelayState does, so GetRelayState reads it back.
                 if ( value == Relay.Right1 || value == (Relay.Right1 | Relay.Left) ) {
-                    m_GPIOState_high &= (byte)~GPIO4;
+                    m_GPIOState_high |= GPIO4;
                     gpio = m_GPIOState;
                     gpio |= GPIO0;
                     m_GPIOState = gpio;
@@ -931,12 +934,12 @@ public class UACState
 
     public int SampleFrequency {
         get {
-            return (int) (m_USBUpstream >> 2) & ((1 << 15)-1);
+            return (int) (m_USBUpstream >> 2) & ((1 << 16)-1);
         }
         private set {
-            // Clears the 15-bit field at bits 2..16 before OR-ing in the new value, so leftover
+            // Clears the 16-bit field at bits 2..17 before OR-ing in the new value, so leftover
             // bits do not merge. Bits outside the field are kept.
-            m_USBUpstream &= ~((uint) ((1 << 15)-1) << 2);
+            m_USBUpstream &= ~((uint) ((1 << 16)-1) << 2);
             m_USBUpstream |= (uint) (value << 2);
         }
     }
