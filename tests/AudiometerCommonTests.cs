@@ -1,6 +1,10 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
 using Taltavex.Audiometer.Common;
+using Taltavex.Audiometer.Common.Commands;
 using Taltavex.Audiometer.Common.Curves;
+using Taltavex.Audiometer.Common.Points;
 using Xunit;
 
 namespace Taltavex.Tests
@@ -33,6 +37,42 @@ namespace Taltavex.Tests
             Assert.Equal("sisi left", curves[new SISICurveID(ChannelSide.Left)]);
             Assert.False(curves.ContainsKey(new SISICurveID(ChannelSide.Right)));
             Assert.NotEqual<CurveID>(new ToneCurveID(Conduction.Bone, TestType.Threshold, Ear.Left), new ToneCurveID(Conduction.Air, TestType.Threshold, Ear.Left));
+        }
+
+        [Fact]
+        public void CommandIdsAreEqualByValueAndFindEachOtherInASet()
+        {
+            var tone = new CommonCommandID(CommonCommandName.SwitchAudiometryTone);
+            var commands = new HashSet<CommandID>
+            {
+                new ChannelCommandID(ChannelCommandName.StartPlaying, ChannelTarget.Left),
+                tone,
+                new DoubleCommandID(tone, new ChannelCommandID(ChannelCommandName.StopPlaying, ChannelTarget.Right)),
+            };
+
+            Assert.True(commands.Contains(new ChannelCommandID(ChannelCommandName.StartPlaying, ChannelTarget.Left)));
+            Assert.True(commands.Contains(new CommonCommandID(CommonCommandName.SwitchAudiometryTone)));
+            Assert.True(commands.Contains(new DoubleCommandID(new CommonCommandID(CommonCommandName.SwitchAudiometryTone),
+                new ChannelCommandID(ChannelCommandName.StopPlaying, ChannelTarget.Right))));
+            Assert.False(commands.Contains(new ChannelCommandID(ChannelCommandName.StartPlaying, ChannelTarget.Right)));
+        }
+
+        [Fact]
+        public void BekesyPointIdsTravelThroughXmlAsPointIds()
+        {
+            var serializer = new XmlSerializer(typeof(PointID));
+            var point = new BekesyPointID(new BekesyCurveID(Conduction.Air, TestType.Threshold, Ear.Left), PointStatus.NoResponse, true);
+            var xml = new StringWriter();
+
+            serializer.Serialize(xml, point);
+
+            Assert.Equal<PointID>(point, (PointID)serializer.Deserialize(new StringReader(xml.ToString())));
+        }
+
+        [Fact]
+        public void HearingLossScoresFollowTheTable()
+        {
+            Assert.Equal(1.8m, Dictionaries.HearingLossScoreTable[25][500]);
         }
 
         [Fact]

@@ -119,7 +119,7 @@ namespace Taltavex.Audiometer.Common
 					{
 						{
 							500,
-							1.58m
+							1.8m
 						},
 						{
 							1000,

@@ -16,7 +16,11 @@ namespace AssemblyLoading
     /// </summary>
     internal class EmbeddedAssemblyResolver
     {
-        private Hashtable loadedAssemblies;
+        /// <summary>
+        /// Synchronized and built with the resolver, so concurrent resolve requests share one
+        /// cache and never lose an entry.
+        /// </summary>
+        private Hashtable loadedAssemblies = Hashtable.Synchronized(new Hashtable());
 
         /// <summary>
         /// Guards against subscribing the resolve handler more than once per process.
@@ -48,7 +52,7 @@ namespace AssemblyLoading
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Assembly OnAssemblyResolve(object source, ResolveEventArgs e)
         {
-            // Created lazily on the first resolve request, keyed by short assembly name.
+            // Keyed by short assembly name.
             if (loadedAssemblies == null)
             {
                 loadedAssemblies = new Hashtable();

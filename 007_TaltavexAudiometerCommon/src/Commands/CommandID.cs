@@ -74,7 +74,8 @@ namespace Taltavex.Audiometer.Common.Commands
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Built from the same values Equals compares, so equal IDs hash alike.
+            return ((int)Name) * 31 + ((int)Target);
         }
 
         public override string ToString()
@@ -137,7 +138,7 @@ namespace Taltavex.Audiometer.Common.Commands
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return StartID.GetHashCode() * 31 + EndID.GetHashCode();
         }
 
         public override string ToString()
@@ -181,7 +182,7 @@ namespace Taltavex.Audiometer.Common.Commands
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (int)Name;
         }
 
         public override string ToString()

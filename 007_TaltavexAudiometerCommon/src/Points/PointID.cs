@@ -10,6 +10,7 @@ namespace Taltavex.Audiometer.Common.Points
 	[XmlInclude(typeof(TonePointID))]
 	[XmlInclude(typeof(SpeechPointID))]
 	[XmlInclude(typeof(FreeModePointID))]
+	[XmlInclude(typeof(BekesyPointID))]
 	public abstract class PointID
 	{
 		private Curves.CurveID _curveID;
