@@ -112,31 +112,38 @@ namespace Taltavex.Audiometer.NOAHModule
                     return;
                 }
 
-                // Settings and session data need a live connection, so they are loaded only after
-                // Connect succeeds.
-                LoadUserSettings();
-                LoadSessionData(false);
-                UpdatePatientData();
-
-                // The print flag from the launch info picks which window opens; both calls block
-                // until the window closes.
-                if (!_api.GetLaunchInfo().Print)
+                try
                 {
-                    WindowManager.ShowModalWindow<IMainWindowViewModel>();
+                    // Settings and session data need a live connection, so they are loaded only
+                    // after Connect succeeds.
+                    LoadUserSettings();
+                    LoadSessionData(false);
+                    UpdatePatientData();
+
+                    // The print flag from the launch info picks which window opens; both calls
+                    // block until the window closes.
+                    if (!_api.GetLaunchInfo().Print)
+                    {
+                        WindowManager.ShowModalWindow<IMainWindowViewModel>();
+                    }
+                    else
+                    {
+                        WindowManager.ShowModalWindow<IPrintingWindowViewModel>();
+                    }
+
+                    // Teardown runs in reverse order of setup, and the connection is dropped only
+                    // after settings are unloaded.
+                    UnloadSessionData();
+
+                    _container.Resolve<IUserSettingsManager>().UnloadSettings();
                 }
-                else
+                finally
                 {
-                    WindowManager.ShowModalWindow<IPrintingWindowViewModel>();
+                    // Also when loading or a window fails, the connection is dropped and the
+                    // initialization undone; the error still reaches the catch below.
+                    Disconnect();
+                    Cleanup();
                 }
-                
-                // Teardown runs in reverse order of setup, and the connection is dropped only
-                // after settings are unloaded.
-                UnloadSessionData();
-
-                _container.Resolve<IUserSettingsManager>().UnloadSettings();
-
-                Disconnect();
-                Cleanup();
             }
             catch (Exception e)
             {

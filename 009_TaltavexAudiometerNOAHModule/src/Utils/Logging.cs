@@ -34,8 +34,16 @@ namespace Taltavex.Audiometer.NOAHModule.Utils
 
             Log(TraceEventType.Information, "Logging started");
 
-            // Only logs the exception; it does not stop the process from terminating.
-            AppDomain.CurrentDomain.UnhandledException += (s, e) => Log(TraceEventType.Critical, "Unhandled async exception in AppDomain: " + Environment.NewLine + e.ExceptionObject);
+            AppDomain.CurrentDomain.UnhandledException += HandleUnhandledException;
+        }
+
+        /// <summary>
+        /// Only logs the exception; it does not stop the process from terminating. The text is
+        /// written as it is, so braces in it are not read as format items.
+        /// </summary>
+        private void HandleUnhandledException(object sender, UnhandledExceptionEventArgs e)
+        {
+            LogCore(TraceEventType.Critical, "Unhandled async exception in AppDomain: " + Environment.NewLine + e.ExceptionObject);
         }
 
         /// <summary>
@@ -44,6 +52,8 @@ namespace Taltavex.Audiometer.NOAHModule.Utils
         public void Dispose()
         {
             Log(TraceEventType.Information, "Logging finished");
+            // A later unhandled exception no longer reaches the closed file.
+            AppDomain.CurrentDomain.UnhandledException -= HandleUnhandledException;
             _file.Close();
         }
 
