@@ -12,15 +12,14 @@ namespace Taltavex.Graphs.Symbols
 	public partial class GraphSymbolControl : UserControl
 	{
 		/// <summary>
-		/// Rebuilds the symbol whenever SymbolID or SymbolColor changes, and once at construction
-		/// so the defaults (QuestionMark, red) show before either property is set.
+		/// Rebuilds the symbol whenever SymbolID or SymbolColor changes, through the properties'
+		/// change callbacks, which hold no reference to the control, and once at construction so
+		/// the defaults (QuestionMark, red) show before either property is set.
 		/// </summary>
 		public GraphSymbolControl()
 		{
 			InitializeComponent();
 
-			DependencyPropertyDescriptor.FromProperty(SymbolIDProperty, typeof(GraphSymbolControl)).AddValueChanged(this, (s, e) => UpdateSymbol());
-			DependencyPropertyDescriptor.FromProperty(SymbolColorProperty, typeof(GraphSymbolControl)).AddValueChanged(this, (s, e) => UpdateSymbol());
 			// Neither property has changed yet, so this first call is the only thing that fills
 			// the presenter with the default symbol.
 			UpdateSymbol();
@@ -33,14 +32,14 @@ namespace Taltavex.Graphs.Symbols
 			_contentPresenter.Content = GraphSymbolFactory.CreateSymbol(SymbolID, SymbolColor, false);
 		}
 
-		public static readonly DependencyProperty SymbolIDProperty = DependencyProperty.Register("SymbolID", typeof(GraphSymbolID), typeof(GraphSymbolControl), new UIPropertyMetadata(GraphSymbolID.QuestionMark));
+		public static readonly DependencyProperty SymbolIDProperty = DependencyProperty.Register("SymbolID", typeof(GraphSymbolID), typeof(GraphSymbolControl), new UIPropertyMetadata(GraphSymbolID.QuestionMark, (d, e) => ((GraphSymbolControl)d).UpdateSymbol()));
 		public GraphSymbolID SymbolID
 		{
 			get { return (GraphSymbolID)GetValue(SymbolIDProperty); }
 			set { SetValue(SymbolIDProperty, value); }
 		}
 
-		public static readonly DependencyProperty SymbolColorProperty = DependencyProperty.Register("SymbolColor", typeof(Color), typeof(GraphSymbolControl), new UIPropertyMetadata(Colors.Red));
+		public static readonly DependencyProperty SymbolColorProperty = DependencyProperty.Register("SymbolColor", typeof(Color), typeof(GraphSymbolControl), new UIPropertyMetadata(Colors.Red, (d, e) => ((GraphSymbolControl)d).UpdateSymbol()));
 		public Color SymbolColor
 		{
 			get { return (Color)GetValue(SymbolColorProperty); }

@@ -324,7 +324,7 @@ namespace Taltavex.Graphs.Symbols
 					fill = true;
 					break;
 				case GraphSymbolID.StapleA:
-					canvas = GetResource("StapleB");
+					canvas = GetResource("StapleA");
 					break;
 				case GraphSymbolID.StapleALeftDownArrow:
 					canvas = GetResource("StapleA");
