@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using Unity;
@@ -23,6 +24,15 @@ namespace Taltavex.Notepad.Main.Views
         ~PrintingWindow()
         {
             Messenger.Default.Unregister(this);
+        }
+
+        /// <summary>
+        /// A closed window stops listening at once, so only open windows answer size requests.
+        /// </summary>
+        protected override void OnClosed(EventArgs e)
+        {
+            Messenger.Default.Unregister(this);
+            base.OnClosed(e);
         }
 
         /// <summary>
