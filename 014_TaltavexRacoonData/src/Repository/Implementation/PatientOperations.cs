@@ -251,8 +251,8 @@ namespace Taltavex.Racoon.Data.Repository.Implementation
             // kept.
             if (c.AgeFrom != null) bornMax = DateTime.Now.AddYears(-c.AgeFrom.Value).Date;
             // Born on or after this date means the patient has not yet reached AgeTo+1. For
-            // AgeTo=30 on 2024-05-10 this is 1993-05-11, and the filter keeps dates strictly
-            // greater than it, so the earliest kept birth date is 1993-05-12.
+            // AgeTo=30 on 2024-05-10 this is 1993-05-11, and the filter keeps dates on or after
+            // it, so a patient born that day, who turns 31 tomorrow, is kept.
             if (c.AgeTo != null) bornMin = DateTime.Now.AddYears(-c.AgeTo.Value - 1).Date + TimeSpan.FromDays(1);
 
             // Only active patients are searched. Each SearchBy* step is applied in turn to narrow
@@ -288,7 +288,7 @@ namespace Taltavex.Racoon.Data.Repository.Implementation
                                                                                          return false;
                                                                                      if (c.AgeTo != null &&
                                                                                          (item.patient.DateOfBirth == null ||
-                                                                                          item.patient.DateOfBirth <=
+                                                                                          item.patient.DateOfBirth <
                                                                                           bornMin)) return false;
 
                                                                                      // The last visit is the most recent action's

@@ -47,9 +47,7 @@ namespace Taltavex.Racoon.Data.Services.Implementation
                 }
                 else
                 {
-                    // The arguments are passed expected-first, so the logged "Database version" is
-                    // really the expected one and vice versa.
-                    Logger.Log(TraceEventType.Error, "Incompatible database version.\nDatabase version:{0}, Expected version:{1}", DatabaseVersion, dbVersion);
+                    Logger.Log(TraceEventType.Error, "Incompatible database version.\nDatabase version:{0}, Expected version:{1}", dbVersion, DatabaseVersion);
 
                     // A lower stored number means the database needs upgrading; a higher one means
                     // this client is older than the database.

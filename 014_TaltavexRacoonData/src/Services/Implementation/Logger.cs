@@ -28,6 +28,8 @@ namespace Taltavex.Racoon.Data.Services.Implementation
         public void Dispose()
         {
             this.Log(TraceEventType.Information, " --- Destructor called ---");
+            // A later unhandled exception no longer reaches the closed writer.
+            AppDomain.CurrentDomain.UnhandledException -= CurrentDomain_UnhandledException;
             this.swLog.Close();
         }
         #endregion
@@ -43,9 +45,8 @@ namespace Taltavex.Racoon.Data.Services.Implementation
 
             try
             {
-                // The date value is turned into a string first, so the custom format pattern is
-                // not applied and the current culture's default date format is used.
-                sb.AppendFormat("{0:d.MM.yyyy HH:mm:ss:ffffff} {1}", DateTime.Now.ToString(), eventType.ToString());
+                // The date is passed as a value, so the custom pattern with microseconds applies.
+                sb.AppendFormat("{0:d.MM.yyyy HH:mm:ss:ffffff} {1}", DateTime.Now, eventType.ToString());
                 if (source != null)
                 {
                     sb.AppendFormat(" ({0})", source);

@@ -83,8 +83,11 @@ namespace Taltavex.Racoon.Data.Settings.Implementation
         /// </summary>
         private void Save()
         {
-            // The file is overwritten in full with the in-memory collection; if nothing was ever
-            // loaded, a null Settings is serialized.
+            // The file is overwritten in full with the in-memory collection; if nothing was loaded
+            // yet, the file is read first, so its settings are written back unchanged.
+            if (!IsLoaded)
+                Load();
+
             using (var writer = new StreamWriter(PathProvider.RacoonLocalSettingsPath))
             {
                 RacoonLocalSettingsManager.xmlSerializer.Serialize(writer, this.Settings);
