@@ -236,8 +236,8 @@ namespace SecurityToolkit
             int bet = 0;
             try
             {
-                byte[] key_bytes = iv;
-                byte[] iv_bytes = key;
+                byte[] key_bytes = key;
+                byte[] iv_bytes = iv;
 
                 System.Security.Cryptography.RijndaelManaged rm =
                     new System.Security.Cryptography.RijndaelManaged();
@@ -668,7 +668,8 @@ namespace SecurityToolkit
                 cs.FlushFinalBlock();
                 ms.Close();
                 cs.Close();
-                return ms;
+                // Closing the crypto stream closes ms too, so the caller gets an open copy.
+                return new MemoryStream(ms.ToArray());
             }
             catch { }
             return null;
