@@ -1,5 +1,3 @@
-using Taltavex.Audiometer.Infrastructure;
-
 namespace Taltavex.Audiometer.Infrastructure
 {
     public interface ILicenseProvider
