@@ -26,8 +26,7 @@ namespace Taltavex.Audiometer.Initialization
             try
             {
                 // Any load failure yields null, so the resolve falls through.
-                Assembly result = Assembly.LoadFrom(absolutePath);
-                return result;
+                return Assembly.LoadFrom(absolutePath);
             }
             catch (System.Exception)
             {
