@@ -1,4 +1,3 @@
-using System.Security.Cryptography;
 #region Taltavex.Audio.DataTypes.AudioChannel
 namespace Taltavex.Audio.DataTypes {
     public enum AudioChannel {
