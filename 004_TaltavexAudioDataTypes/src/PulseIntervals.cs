@@ -31,8 +31,7 @@ namespace Taltavex.Audio.DataTypes
         public override bool Equals(object obj)
         {
             // Any other type, or null, becomes null here and so compares unequal.
-            var other = obj as PulseIntervals;
-            return Equals(other);
+            return Equals(obj as PulseIntervals);
         }
 
         public override int GetHashCode()
