@@ -14,7 +14,7 @@ namespace Taltavex.Audiometer.Records
         /// <summary>
         /// Initializes a new instance of the <see cref="SingleChannelConfigRecord"/> class.
         /// </summary>
-        public SingleChannelConfigRecord() : base()
+        public SingleChannelConfigRecord()
         {
             // Defaults are set in the constructor so a freshly created record starts with every
             // stimulus and output type enabled and pulse on; properties that are not assigned
