@@ -6,6 +6,7 @@ using Taltavex.Audiometer.Common.Curves;
 using Taltavex.Audiometer.DataLayer.Format.Taltavex;
 using Taltavex.Audiometer.DataLayer.Points;
 using Taltavex.Audiometer.NOAHModule;
+using Taltavex.Audiometer.NOAHModule.Format;
 using Taltavex.Audiometer.NOAHModule.Services.Interfaces;
 using Taltavex.Audiometer.NOAHModule.Utils;
 using Unity;

@@ -14,6 +14,7 @@ using Taltavex.Audiometer.Infrastructure.Commands;
 using Taltavex.Audiometer.Infrastructure.Logging;
 using Taltavex.Audiometer.Initialization;
 using Taltavex.Audiometer.Logic.Services.Interfaces;
+using Taltavex.Audiometer.NOAHModule.Format;
 using Taltavex.Audiometer.NOAHModule.Services.Interfaces;
 using Taltavex.Audiometer.NOAHModule.Utils;
 using Taltavex.Audiometer.Printing.ViewModels;

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Xml.Serialization;
+using Taltavex.Audiometer.NOAHModule.Format;
 
 namespace Taltavex.Audiometer.NOAHModule.Utils
 {

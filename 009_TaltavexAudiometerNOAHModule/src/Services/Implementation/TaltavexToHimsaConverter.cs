@@ -3,6 +3,7 @@ using System.Linq;
 using Taltavex.Audiometer.Common;
 using Taltavex.Audiometer.DataLayer.Format.Taltavex;
 using Taltavex.Audiometer.DataLayer.Points;
+using Taltavex.Audiometer.NOAHModule.Format;
 using Taltavex.Audiometer.NOAHModule.Services.Interfaces;
 
 namespace Taltavex.Audiometer.NOAHModule.Services.Implementation

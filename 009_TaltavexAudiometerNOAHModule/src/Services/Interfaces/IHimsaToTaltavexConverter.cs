@@ -1,4 +1,5 @@
 using Taltavex.Audiometer.DataLayer.Format.Taltavex;
+using Taltavex.Audiometer.NOAHModule.Format;
 
 namespace Taltavex.Audiometer.NOAHModule.Services.Interfaces
 {
