@@ -379,7 +379,7 @@ namespace Taltavex.Audiometer.NOAHModule
 
             try
             {
-                var privateData = TaltavexToHimsaBlob(serializedSource);
+                var publicData = TaltavexToHimsaBlob(serializedSource);
 
                 // The first save in a session adds a new action; later saves overwrite that same
                 // action through _actionToEdit.
@@ -396,7 +396,7 @@ namespace Taltavex.Audiometer.NOAHModule
                         Description = "Taltavex Audiometer measurement"
                     };
 
-                    action.SetPublicData(privateData);
+                    action.SetPublicData(publicData);
                     int actionID = _api.CurrentSession.Actions.Add(action);
                     // The added action is looked up again by its returned ID so later saves update
                     // it rather than adding duplicates.
@@ -404,7 +404,7 @@ namespace Taltavex.Audiometer.NOAHModule
                 }
                 else
                 {
-                    _actionToEdit.SetPublicData(privateData);
+                    _actionToEdit.SetPublicData(publicData);
                 }
             }
             catch (Exception e)
