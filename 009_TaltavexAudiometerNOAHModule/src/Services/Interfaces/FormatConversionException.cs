@@ -3,7 +3,7 @@ using System;
 namespace Taltavex.Audiometer.NOAHModule.Services.Interfaces
 {
     /// <summary>
-    /// Exception fired when HISMA module cannot make conversions between internal Taltavex format and HIMSA format.
+    /// Exception fired when HIMSA module cannot make conversions between internal Taltavex format and HIMSA format.
     /// </summary>
     public class FormatConversionException : Exception
     {
