@@ -186,9 +186,8 @@ namespace Taltavex.Notepad.Main
                 // null. An empty array also decodes to "".
                 if (action.SessionData != null)
                 {
-                    var utf8 = new UTF8Encoding();
                     // Invalid UTF-8 bytes are replaced with U+FFFD instead of throwing.
-                    sessionData = utf8.GetString(action.SessionData);
+                    sessionData = new UTF8Encoding().GetString(action.SessionData);
                 }
                 // Loads into the same singleton that the preview and the window are bound to.
                 _container.Resolve<NotepadWindowViewModel>().Load(sessionData, mode, callback);

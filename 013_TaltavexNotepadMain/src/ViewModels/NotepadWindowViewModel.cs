@@ -228,9 +228,7 @@ namespace Taltavex.Notepad.Main.ViewModels
             // call.
             _closeOnSaveSuccess = closeOnSuccess;
 
-            var stringData = new UTF8Encoding().GetBytes(Text);
-
-            _callback.SaveSessionData(stringData); // this will cause execution of 'SaveCompleted()'
+            _callback.SaveSessionData(new UTF8Encoding().GetBytes(Text)); // this will cause execution of 'SaveCompleted()'
 		}
 
         /// <summary>
