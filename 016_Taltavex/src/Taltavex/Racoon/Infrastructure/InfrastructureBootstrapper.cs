@@ -1,4 +1,3 @@
-using System.Diagnostics.CodeAnalysis;
 using CommonToolkit.MVVM.Contract;
 using CommonToolkit.MVVM.Implementation;
 using CommonToolkit.MVVM.Implementation.Localization;

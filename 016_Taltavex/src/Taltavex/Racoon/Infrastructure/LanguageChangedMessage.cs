@@ -1,4 +1,3 @@
-using System.Diagnostics.CodeAnalysis;
 using GalaSoft.MvvmLight.Messaging;
 
 namespace Taltavex.Racoon.Infrastructure;

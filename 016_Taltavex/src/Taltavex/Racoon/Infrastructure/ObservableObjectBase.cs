@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics.CodeAnalysis;
 using CommonToolkit.MVVM.Infrastructure;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.Practices.Unity;

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics.CodeAnalysis;
 using CommonToolkit.MVVM.Contract;
 using Microsoft.Practices.Unity;
 using Diagnostics;
