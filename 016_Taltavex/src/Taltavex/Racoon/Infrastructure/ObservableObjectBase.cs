@@ -1,4 +1,5 @@
 using System;
+using CommonToolkit.MVVM.Contract;
 using CommonToolkit.MVVM.Infrastructure;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.Practices.Unity;
@@ -13,21 +14,21 @@ public abstract class ObservableObjectBase : AbstractViewModel, IDisposable
 {
     #region Lifetime
 
-    private GalaSoft.MvvmLight.Messaging.IMessenger messenger;
+    private IMessenger messenger;
     private ILogger logger;
-    private CommonToolkit.MVVM.Contract.IMessageBoxService messageBoxService;
+    private IMessageBoxService messageBoxService;
     private IBackgroundOperations background;
-    private CommonToolkit.MVVM.Contract.ITranslationManager translation;
+    private ITranslationManager translation;
 
     protected virtual void OnLanguageChanged()
     {
     }
 
-    protected virtual void RegisterMessages(GalaSoft.MvvmLight.Messaging.IMessenger messenger)
+    protected virtual void RegisterMessages(IMessenger messenger)
     {
     }
 
-    protected virtual void UnregisterMessages(GalaSoft.MvvmLight.Messaging.IMessenger messenger)
+    protected virtual void UnregisterMessages(IMessenger messenger)
     {
     }
 
@@ -43,7 +44,7 @@ public abstract class ObservableObjectBase : AbstractViewModel, IDisposable
         messenger.Unregister(this);
     }
 
-    [DependencyAttribute()]
+    [Dependency]
     public ILogger Logger {
         get {
             return logger;
@@ -57,8 +58,8 @@ public abstract class ObservableObjectBase : AbstractViewModel, IDisposable
 
     #region MessageBox
 
-    [DependencyAttribute()]
-    public CommonToolkit.MVVM.Contract.IMessageBoxService MessageBoxService {
+    [Dependency]
+    public IMessageBoxService MessageBoxService {
         get {
             return messageBoxService;
         }
@@ -71,7 +72,7 @@ public abstract class ObservableObjectBase : AbstractViewModel, IDisposable
 
     #region Background
 
-    [DependencyAttribute()]
+    [Dependency]
     public IBackgroundOperations Background {
         get {
             return background;
@@ -85,8 +86,8 @@ public abstract class ObservableObjectBase : AbstractViewModel, IDisposable
 
     #region Messenger
 
-    [DependencyAttribute()]
-    public GalaSoft.MvvmLight.Messaging.IMessenger Messenger {
+    [Dependency]
+    public IMessenger Messenger {
         // Only derived classes can read the messenger; the setter stays public so the container
         // can inject it.
         protected get {
@@ -98,7 +99,7 @@ public abstract class ObservableObjectBase : AbstractViewModel, IDisposable
             messenger = value;
             // RegisterMessages runs after this line, so derived code sees a messenger already
             // subscribed to language changes.
-            messenger.Register<LanguageChangedMessage>((object)this, OnLanguageChangedMessage);
+            messenger.Register<LanguageChangedMessage>(this, OnLanguageChangedMessage);
 
             // This is a virtual call during property injection, so fields set later in a derived
             // constructor or by later injected properties may not be ready yet.
@@ -110,8 +111,8 @@ public abstract class ObservableObjectBase : AbstractViewModel, IDisposable
 
     #region Translation
 
-    [DependencyAttribute()]
-    public CommonToolkit.MVVM.Contract.ITranslationManager Translation {
+    [Dependency]
+    public ITranslationManager Translation {
         get {
             return translation;
         }

@@ -13,7 +13,7 @@ public abstract class WindowViewModelBase : ObservableObjectBase, IWindowViewMod
     #region Window handling
 
     private bool isWindowOpened;
-    private CommonToolkit.MVVM.Contract.IModalWindowManager windowManager;
+    private IModalWindowManager windowManager;
 
     /// <summary>
     /// The window manager opens the window registered for this view model's runtime type, not for a
@@ -69,8 +69,8 @@ public abstract class WindowViewModelBase : ObservableObjectBase, IWindowViewMod
     /// <summary>
     /// Service for window management.
     /// </summary>
-    [DependencyAttribute()]
-    public CommonToolkit.MVVM.Contract.IModalWindowManager WindowManager {
+    [Dependency]
+    public IModalWindowManager WindowManager {
         protected get {
             return windowManager;
         }
