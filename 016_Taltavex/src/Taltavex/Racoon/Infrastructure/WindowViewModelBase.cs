@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics.CodeAnalysis;
 using CommonToolkit.MVVM.Contract;
 using Microsoft.Practices.Unity;
 using Diagnostics;
@@ -14,7 +13,7 @@ public abstract class WindowViewModelBase : ObservableObjectBase, IWindowViewMod
     #region Window handling
 
     private bool isWindowOpened;
-    private CommonToolkit.MVVM.Contract.IModalWindowManager windowManager;
+    private IModalWindowManager windowManager;
 
     /// <summary>
     /// The window manager opens the window registered for this view model's runtime type, not for a
@@ -70,8 +69,8 @@ public abstract class WindowViewModelBase : ObservableObjectBase, IWindowViewMod
     /// <summary>
     /// Service for window management.
     /// </summary>
-    [DependencyAttribute()]
-    public CommonToolkit.MVVM.Contract.IModalWindowManager WindowManager {
+    [Dependency]
+    public IModalWindowManager WindowManager {
         protected get {
             return windowManager;
         }
