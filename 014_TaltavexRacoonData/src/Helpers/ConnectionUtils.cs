@@ -34,9 +34,9 @@ namespace Taltavex.Racoon.Data.Helpers
         const string EntityContainerSQLite = @"RacoonEntitiesSQLite";
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static string GetEntityProvider(DatabaseType c)
+        static string GetEntityProvider(DatabaseType databaseType)
         {
-            switch (c)
+            switch (databaseType)
             {
                 case DatabaseType.PostgreSQL:
                     return EntityProviderPostgreSQL;
@@ -48,9 +48,9 @@ namespace Taltavex.Racoon.Data.Helpers
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static string GetEntityMetadata(DatabaseType c)
+        static string GetEntityMetadata(DatabaseType databaseType)
         {
-            switch (c)
+            switch (databaseType)
             {
                 case DatabaseType.PostgreSQL:
                     return EntityMetadataPostgreSQL;
@@ -62,9 +62,9 @@ namespace Taltavex.Racoon.Data.Helpers
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static string GetEntityContainer(DatabaseType c)
+        static string GetEntityContainer(DatabaseType databaseType)
         {
-            switch (c)
+            switch (databaseType)
             {
                 case DatabaseType.PostgreSQL:
                     return EntityContainerPostgreSQL;

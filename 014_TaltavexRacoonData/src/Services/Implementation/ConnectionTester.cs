@@ -23,7 +23,7 @@ namespace Taltavex.Racoon.Data.Services.Implementation
         [Dependency]
         public ILogger Logger { get; set; }
 
-        private string GetValue()
+        private string GetDatabaseVersion()
         {
             var db = ConnectionProvider.Context;
 
@@ -93,7 +93,7 @@ namespace Taltavex.Racoon.Data.Services.Implementation
             // with the full exception.
             try
             {
-                string databaseVersion = GetValue();
+                string databaseVersion = GetDatabaseVersion();
                 return Check(databaseVersion);
             }
             catch (Exception ex)

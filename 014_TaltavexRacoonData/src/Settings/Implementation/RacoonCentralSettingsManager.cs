@@ -28,11 +28,11 @@ namespace Taltavex.Racoon.Data.Settings.Implementation
         public void SetValue(CentalSettingID key, string value)
         {
             var settings = Connection.Context.CentralSettingsSet;
-            var canf = settings.Where(cs => cs.Key == key.ToString()).FirstOrDefault();
+            var setting = settings.Where(cs => cs.Key == key.ToString()).FirstOrDefault();
             // A new row is added only to the context; nothing reaches the database until
             // SaveSettings.
-            if (canf == null) { canf = new CentralSetting() { Key = key.ToString() }; settings.AddObject(canf); }
-            canf.Value = value;
+            if (setting == null) { setting = new CentralSetting() { Key = key.ToString() }; settings.AddObject(setting); }
+            setting.Value = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

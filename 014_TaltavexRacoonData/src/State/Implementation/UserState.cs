@@ -10,14 +10,14 @@ namespace Taltavex.Racoon.Data.State.Implementation
     /// </summary>
     public class UserState : ObservableObjectBase, IUserState
     {
-        private User selectedUser;
+        private User loggedUser;
 
         public User LoggedUser
         {
-            get { return this.selectedUser; }
+            get { return this.loggedUser; }
             private set
             {
-                this.selectedUser = value;
+                this.loggedUser = value;
                 this.RaisePropertyChanged("LoggedUser");
                 // IsAdmin is derived from LoggedUser, so both notifications are raised on every
                 // change.
@@ -41,7 +41,7 @@ namespace Taltavex.Racoon.Data.State.Implementation
                 throw new ArgumentNullException("user");
             
             // A second login without a logout is rejected, even for the same user.
-            if (this.selectedUser != null)
+            if (this.loggedUser != null)
                 throw new InvalidOperationException("User already logged in");
             
             this.LoggedUser = user;
@@ -52,7 +52,7 @@ namespace Taltavex.Racoon.Data.State.Implementation
 
         public void LogOut()
         {
-            if (this.selectedUser == null)
+            if (this.loggedUser == null)
                 throw new InvalidOperationException("There is no LoggedUser!");
             
             // The user is cleared before UserLoggedOut is raised, so the session-ending cascade

@@ -13,7 +13,7 @@ namespace Taltavex.Racoon.Data.Validators.Interfaces
         /// <summary>
         /// Both getters return nullable types, so a validator may report no date or sex.
         /// </summary>
-        bool IsValid(String isString);
+        bool IsValid(String idString);
 
         DateTime? GetDateOfBirth(String idString);
         Sex? GetSex(String idString);
