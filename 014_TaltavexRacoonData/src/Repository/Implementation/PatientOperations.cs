@@ -257,7 +257,7 @@ namespace Taltavex.Racoon.Data.Repository.Implementation
 
             // Only active patients are searched. Each SearchBy* step is applied in turn to narrow
             // the query.
-            var query = Connection.Context.PatientSet.Where(p => p.IsActive).AsQueryable()
+            var query = Connection.Context.PatientSet.Where(p => p.IsActive)
                 .SearchByFirstName(c.FirstName)
                 .SearchBySecondName(c.SecondName)
                 .SearchByLastName(c.LastName)

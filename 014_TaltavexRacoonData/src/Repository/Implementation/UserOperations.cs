@@ -22,8 +22,7 @@ namespace Taltavex.Racoon.Data.Repository.Implementation
 
         public List<User> GetAllUsers()
         {
-            var users = Connection.Context.UserSet.ToList();
-            return users;
+            return Connection.Context.UserSet.ToList();
         }
 
         public void AddUser(User user)
@@ -127,8 +126,7 @@ namespace Taltavex.Racoon.Data.Repository.Implementation
 
         public User GetUser(string username)
         {
-            var result = Connection.Context.UserSet.Where(u => u.UserName == username).FirstOrDefault();
-            return result;
+            return Connection.Context.UserSet.Where(u => u.UserName == username).FirstOrDefault();
         }
         
 

@@ -25,12 +25,8 @@ namespace Taltavex.Racoon.Data.Services.Implementation
 
         private string GetDatabaseVersion()
         {
-            var db = ConnectionProvider.Context;
-
             // read value from database
-            var versionValue = db.CentralSettingsSet.Where(s => s.Key == "DatabaseVersion").Select(s => s.Value).FirstOrDefault();
-                
-            return versionValue;
+            return ConnectionProvider.Context.CentralSettingsSet.Where(s => s.Key == "DatabaseVersion").Select(s => s.Value).FirstOrDefault();
         }
 
         private DatabaseCheckResult Check(string databaseVersion)

@@ -79,7 +79,7 @@ namespace Taltavex.Racoon.Data.Services.Implementation
         #region Private methods
         private static string JoinPath(string filename)
         {
-            string path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             return Path.Combine(path, filename);
         }
 
