@@ -8,9 +8,9 @@ namespace Taltavex.Racoon.Data.Helpers
     /// uses the same data.
     /// </summary>
     public static class PathProvider
-  {
-       // common application data 
-     // C:\ProgramData
+    {
+        // common application data 
+        // C:\ProgramData
         // or All users\Application Data e.g. on Windows XP
         public static string RacoonDataPath
         {

@@ -38,7 +38,7 @@ namespace Taltavex.Racoon.Data.Repository.Implementation
         /// <param name="patient">Пациент</param>
         /// <param name="dataFormats">Форматы действий</param>
         /// <returns>Коллекция действий</returns>
-public List<RacoonAction> GetActions (Patient patient, IEnumerable<int> dataFormats)
+        public List<RacoonAction> GetActions(Patient patient, IEnumerable<int> dataFormats)
         {
             if (patient == null) throw new ArgumentNullException(PJMdJ7TjRUjVqds7XV.IcwdvuqIKvDpXCROZM.k5jF0Q6v3n(4808));
             // Filters the patient's loaded action collection, not a database query; an empty
@@ -57,7 +57,7 @@ public List<RacoonAction> GetActions (Patient patient, IEnumerable<int> dataForm
         /// Метод добавления действия
         /// </summary>
         /// <param name="action">Добавляемое действие</param>
-public void AddAction (RacoonAction action)
+        public void AddAction(RacoonAction action)
         {
             if (action == null) throw new ArgumentNullException(PJMdJ7TjRUjVqds7XV.IcwdvuqIKvDpXCROZM.k5jF0Q6v3n(4826));
             // Only a detached action may be added; an action already tracked by a context would
@@ -91,7 +91,7 @@ public void AddAction (RacoonAction action)
         /// Метод обновления действия
         /// </summary>
         /// <param name="action">Обновляемое действие</param>
-public void UpdateAction (RacoonAction action)
+        public void UpdateAction(RacoonAction action)
         {
             if (action == null) throw new ArgumentNullException(PJMdJ7TjRUjVqds7XV.IcwdvuqIKvDpXCROZM.k5jF0Q6v3n(4900));
             // Added, Deleted and Detached actions are rejected; an Unchanged action is still saved
@@ -113,7 +113,7 @@ public void UpdateAction (RacoonAction action)
         /// Метод удаления действия
         /// </summary>
         /// <param name="action">Удаляемое действие</param>
-public void RemoveAction (RacoonAction action)
+        public void RemoveAction(RacoonAction action)
         {
             if (action == null) throw new ArgumentNullException(PJMdJ7TjRUjVqds7XV.IcwdvuqIKvDpXCROZM.k5jF0Q6v3n(4980));
             // Only an Unchanged action may be removed, so pending edits are never silently

@@ -6,7 +6,7 @@ using System.Linq;
 namespace Taltavex.Racoon.Data.Repository.Implementation
 {
     public static class AdvancedSearchExtensions
-    {   //Wyszukiwanie w zaawansowanym dzia³a w ten sposób,
+    {   //Wyszukiwanie w zaawansowanym działa w ten sposób,
         //ze w textboxie wpisujemy poczatek
         //szukanego wyrazu i ta funckja go znajduje.
         //W przypadku not nullabe string - wyszukuje po wszystkim

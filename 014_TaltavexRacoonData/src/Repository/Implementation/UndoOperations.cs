@@ -14,12 +14,12 @@ namespace Taltavex.Racoon.Data.Repository.Implementation
     /// </summary>
     public class UndoOperations : IUndoOperations
     {
-         #region Dependencies
+        #region Dependencies
 
-         [Dependency]
-         public IConnectionProvider Connection { get; set; }
+        [Dependency]
+        public IConnectionProvider Connection { get; set; }
 
-         #endregion
+        #endregion
 
         #region Public methods
         
