@@ -4,7 +4,6 @@ using Taltavex.Racoon.Data.Services.Interfaces;
 using Taltavex.Racoon.Common;
 using Taltavex.Racoon.Domain.Model;
 using Devart.Data.PostgreSql;
-using System.Runtime.CompilerServices;
 using Devart.Data.SQLite;
 
 namespace Taltavex.Racoon.Data.Helpers
@@ -33,10 +32,9 @@ namespace Taltavex.Racoon.Data.Helpers
         const string EntityProviderSQLite = @"Devart.Data.SQLite";
         const string EntityContainerSQLite = @"RacoonEntitiesSQLite";
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static string GetEntityProvider(DatabaseType c)
+        static string GetEntityProvider(DatabaseType databaseType)
         {
-            switch (c)
+            switch (databaseType)
             {
                 case DatabaseType.PostgreSQL:
                     return EntityProviderPostgreSQL;
@@ -47,10 +45,9 @@ namespace Taltavex.Racoon.Data.Helpers
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static string GetEntityMetadata(DatabaseType c)
+        static string GetEntityMetadata(DatabaseType databaseType)
         {
-            switch (c)
+            switch (databaseType)
             {
                 case DatabaseType.PostgreSQL:
                     return EntityMetadataPostgreSQL;
@@ -61,10 +58,9 @@ namespace Taltavex.Racoon.Data.Helpers
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static string GetEntityContainer(DatabaseType c)
+        static string GetEntityContainer(DatabaseType databaseType)
         {
-            switch (c)
+            switch (databaseType)
             {
                 case DatabaseType.PostgreSQL:
                     return EntityContainerPostgreSQL;
@@ -75,7 +71,6 @@ namespace Taltavex.Racoon.Data.Helpers
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static RacoonEntities GetContext(ConnectionData connectionData)
         {
             // The container name is passed separately so the context resolves entity sets against
@@ -83,7 +78,6 @@ namespace Taltavex.Racoon.Data.Helpers
             return new RacoonEntities(BuildEntityConnectionString(connectionData), GetEntityContainer(connectionData.DatabaseType));
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string BuildEntityConnectionString(ConnectionData data)
         {
             EntityConnectionStringBuilder connectionString = new EntityConnectionStringBuilder();
@@ -97,7 +91,6 @@ namespace Taltavex.Racoon.Data.Helpers
             return connectionString.ToString();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string BuildProviderConnectionString(ConnectionData data)
         {
             // The connection objects are used only as builders to produce the provider string;

@@ -23,14 +23,10 @@ namespace Taltavex.Racoon.Data.Services.Implementation
         [Dependency]
         public ILogger Logger { get; set; }
 
-        private string GetValue()
+        private string GetDatabaseVersion()
         {
-            var db = ConnectionProvider.Context;
-
             // read value from database
-            var versionValue = db.CentralSettingsSet.Where(s => s.Key == "DatabaseVersion").Select(s => s.Value).FirstOrDefault();
-                
-            return versionValue;
+            return ConnectionProvider.Context.CentralSettingsSet.Where(s => s.Key == "DatabaseVersion").Select(s => s.Value).FirstOrDefault();
         }
 
         private DatabaseCheckResult Check(string databaseVersion)
@@ -93,7 +89,7 @@ namespace Taltavex.Racoon.Data.Services.Implementation
             // with the full exception.
             try
             {
-                string databaseVersion = GetValue();
+                string databaseVersion = GetDatabaseVersion();
                 return Check(databaseVersion);
             }
             catch (Exception ex)

@@ -3,7 +3,6 @@ using Taltavex.Racoon.Data.Settings.Interfaces;
 using Taltavex.Racoon.Data.Services.Interfaces;
 using Microsoft.Practices.Unity;
 using Taltavex.Racoon.Domain.Model;
-using System.Runtime.CompilerServices;
 
 namespace Taltavex.Racoon.Data.Settings.Implementation
 {
@@ -15,7 +14,6 @@ namespace Taltavex.Racoon.Data.Settings.Implementation
         [Microsoft.Practices.Unity.Dependency]
         public IConnectionProvider Connection { get; set; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetValue(CentalSettingID key)
         {
             // Key names come from ToString, so renaming an enum member orphans its stored row.
@@ -24,18 +22,16 @@ namespace Taltavex.Racoon.Data.Settings.Implementation
             return obj.Value;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetValue(CentalSettingID key, string value)
         {
             var settings = Connection.Context.CentralSettingsSet;
-            var canf = settings.Where(cs => cs.Key == key.ToString()).FirstOrDefault();
+            var setting = settings.Where(cs => cs.Key == key.ToString()).FirstOrDefault();
             // A new row is added only to the context; nothing reaches the database until
             // SaveSettings.
-            if (canf == null) { canf = new CentralSetting() { Key = key.ToString() }; settings.AddObject(canf); }
-            canf.Value = value;
+            if (setting == null) { setting = new CentralSetting() { Key = key.ToString() }; settings.AddObject(setting); }
+            setting.Value = value;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveSettings()
         {
             // Saves every pending change in the shared context, not only settings changes.
