@@ -4,6 +4,7 @@ using Taltavex.Racoon.Data.Services.Interfaces;
 using Taltavex.Racoon.Common;
 using Taltavex.Racoon.Domain.Model;
 using Devart.Data.PostgreSql;
+using System.Runtime.CompilerServices;
 using Devart.Data.SQLite;
 
 namespace Taltavex.Racoon.Data.Helpers
@@ -32,6 +33,7 @@ namespace Taltavex.Racoon.Data.Helpers
         const string EntityProviderSQLite = @"Devart.Data.SQLite";
         const string EntityContainerSQLite = @"RacoonEntitiesSQLite";
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         static string GetEntityProvider(DatabaseType databaseType)
         {
             switch (databaseType)
@@ -45,6 +47,7 @@ namespace Taltavex.Racoon.Data.Helpers
             }
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         static string GetEntityMetadata(DatabaseType databaseType)
         {
             switch (databaseType)
@@ -58,6 +61,7 @@ namespace Taltavex.Racoon.Data.Helpers
             }
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         static string GetEntityContainer(DatabaseType databaseType)
         {
             switch (databaseType)
@@ -71,6 +75,7 @@ namespace Taltavex.Racoon.Data.Helpers
             }
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static RacoonEntities GetContext(ConnectionData connectionData)
         {
             // The container name is passed separately so the context resolves entity sets against
@@ -78,6 +83,7 @@ namespace Taltavex.Racoon.Data.Helpers
             return new RacoonEntities(BuildEntityConnectionString(connectionData), GetEntityContainer(connectionData.DatabaseType));
         }
         
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string BuildEntityConnectionString(ConnectionData data)
         {
             EntityConnectionStringBuilder connectionString = new EntityConnectionStringBuilder();
@@ -91,6 +97,7 @@ namespace Taltavex.Racoon.Data.Helpers
             return connectionString.ToString();
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string BuildProviderConnectionString(ConnectionData data)
         {
             // The connection objects are used only as builders to produce the provider string;

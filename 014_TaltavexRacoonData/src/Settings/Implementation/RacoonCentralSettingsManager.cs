@@ -3,6 +3,7 @@ using Taltavex.Racoon.Data.Settings.Interfaces;
 using Taltavex.Racoon.Data.Services.Interfaces;
 using Microsoft.Practices.Unity;
 using Taltavex.Racoon.Domain.Model;
+using System.Runtime.CompilerServices;
 
 namespace Taltavex.Racoon.Data.Settings.Implementation
 {
@@ -14,6 +15,7 @@ namespace Taltavex.Racoon.Data.Settings.Implementation
         [Microsoft.Practices.Unity.Dependency]
         public IConnectionProvider Connection { get; set; }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetValue(CentalSettingID key)
         {
             // Key names come from ToString, so renaming an enum member orphans its stored row.
@@ -22,6 +24,7 @@ namespace Taltavex.Racoon.Data.Settings.Implementation
             return obj.Value;
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetValue(CentalSettingID key, string value)
         {
             var settings = Connection.Context.CentralSettingsSet;
@@ -32,6 +35,7 @@ namespace Taltavex.Racoon.Data.Settings.Implementation
             setting.Value = value;
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveSettings()
         {
             // Saves every pending change in the shared context, not only settings changes.
