@@ -65,11 +65,11 @@ namespace CommonToolkit.MVVM.Implementation.Localization
             currentCultures.Add(new CultureInfo("en"));
             currentCultures.Add(_translations.Keys.First());
 
-            foreach (var name in currentCultures)
+            foreach (var culture in currentCultures)
             {
-                if (IsLanguageAvailable(name))
+                if (IsLanguageAvailable(culture))
                 {
-                    CurrentLanguage = name;
+                    CurrentLanguage = culture;
                     return;
                 }
             }
@@ -125,8 +125,8 @@ namespace CommonToolkit.MVVM.Implementation.Localization
         /// </summary>
         public void LoadLanguages(string path)
         {
-            var texts = Directory.GetFiles(path, "*.xml").ToList();
-            var sets = from text in texts select TranslationSet.Deserialize(text);
+            var files = Directory.GetFiles(path, "*.xml").ToList();
+            var sets = from file in files select TranslationSet.Deserialize(file);
 
             foreach (var set in sets)
             {
