@@ -80,13 +80,13 @@ namespace CommonToolkit.MVVM.Infrastructure
             KeyBinding keyBinding = new KeyBinding();
             keyBinding.Command = this;
 
-            Binding binding = new Binding("Key");
-            binding.Source = this;
-            System.Windows.Data.BindingOperations.SetBinding(keyBinding, KeyBinding.KeyProperty, binding);
+            Binding keyPropertyBinding = new Binding("Key");
+            keyPropertyBinding.Source = this;
+            System.Windows.Data.BindingOperations.SetBinding(keyBinding, KeyBinding.KeyProperty, keyPropertyBinding);
 
-            Binding binding2 = new Binding("Modifiers");
-            binding2.Source = this;
-            System.Windows.Data.BindingOperations.SetBinding(keyBinding, KeyBinding.ModifiersProperty, binding2);
+            Binding modifiersPropertyBinding = new Binding("Modifiers");
+            modifiersPropertyBinding.Source = this;
+            System.Windows.Data.BindingOperations.SetBinding(keyBinding, KeyBinding.ModifiersProperty, modifiersPropertyBinding);
 
             uiElement.InputBindings.Add(keyBinding);
         }
