@@ -38,9 +38,7 @@ namespace CommonToolkit.MVVM.Implementation
 
             // Passing the current window makes the dialog modal to it. A false result means the
             // user cancelled.
-            var result = _dialog.ShowDialog(window).Value;
-
-            return result;
+            return _dialog.ShowDialog(window).Value;
         }
 
         private readonly IModalWindowManager _windowManager;

@@ -21,8 +21,7 @@ namespace CommonToolkit.MVVM.Implementation.Localization
         /// </summary>
         public static ITranslationManager CreateInDesignMode()
         {
-            var result = new TranslationManager {_isInDesignMode = true};
-            return result;
+            return new TranslationManager {_isInDesignMode = true};
         }
 
         private void CheckLoaded()
@@ -85,8 +84,7 @@ namespace CommonToolkit.MVVM.Implementation.Localization
         {
             if (_isInDesignMode)
             {
-                var result = string.Format("T:{0}", id);
-                return result;
+                return string.Format("T:{0}", id);
             }
 
             // Checked after the design-mode branch so the designer works without any files loaded.
@@ -203,8 +201,7 @@ namespace CommonToolkit.MVVM.Implementation.Localization
         {
             get
             {
-                var result = GetTranslation(id, _currentLanguage);
-                return result;
+                return GetTranslation(id, _currentLanguage);
             }
         }
 
@@ -212,8 +209,7 @@ namespace CommonToolkit.MVVM.Implementation.Localization
         {
             get
             {
-                var result = GetTranslation(id, language, args);
-                return result;
+                return GetTranslation(id, language, args);
             }
         }
 
@@ -221,8 +217,7 @@ namespace CommonToolkit.MVVM.Implementation.Localization
         {
             get
             {
-                var result = GetTranslation(id, _currentLanguage, args);
-                return result;
+                return GetTranslation(id, _currentLanguage, args);
             }
         }
         
