@@ -289,7 +289,7 @@ namespace CommonToolkit.MVVM.Implementation
             {
                 // A stack enumerates from top to bottom, so the last element is the bottom window,
                 // the first one opened.
-                return this._windowStack.LastOrDefault() as Window;
+                return this._windowStack.LastOrDefault();
             }
         }
 
