@@ -29,7 +29,6 @@ namespace CommonToolkit.WPF.Controls
             base.Content = viewbox;
             TextOptions.SetTextFormattingMode(viewbox, TextFormattingMode.Ideal);
             viewbox.Child = contentPresenter;
-            TextOptions.SetTextFormattingMode(viewbox, TextFormattingMode.Ideal);
         }
 
         private void ZoomResizeControl_SizeChanged(object sender, SizeChangedEventArgs e)
