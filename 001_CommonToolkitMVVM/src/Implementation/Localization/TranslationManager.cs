@@ -21,8 +21,7 @@ namespace CommonToolkit.MVVM.Implementation.Localization
         /// </summary>
         public static ITranslationManager CreateInDesignMode()
         {
-            var result = new TranslationManager {_isInDesignMode = true};
-            return result;
+            return new TranslationManager {_isInDesignMode = true};
         }
 
         private void CheckLoaded()
@@ -65,11 +64,11 @@ namespace CommonToolkit.MVVM.Implementation.Localization
             currentCultures.Add(new CultureInfo("en"));
             currentCultures.Add(_translations.Keys.First());
 
-            foreach (var name in currentCultures)
+            foreach (var culture in currentCultures)
             {
-                if (IsLanguageAvailable(name))
+                if (IsLanguageAvailable(culture))
                 {
-                    CurrentLanguage = name;
+                    CurrentLanguage = culture;
                     return;
                 }
             }
@@ -85,8 +84,7 @@ namespace CommonToolkit.MVVM.Implementation.Localization
         {
             if (_isInDesignMode)
             {
-                var result = string.Format("T:{0}", id);
-                return result;
+                return string.Format("T:{0}", id);
             }
 
             // Checked after the design-mode branch so the designer works without any files loaded.
@@ -125,8 +123,8 @@ namespace CommonToolkit.MVVM.Implementation.Localization
         /// </summary>
         public void LoadLanguages(string path)
         {
-            var texts = Directory.GetFiles(path, "*.xml").ToList();
-            var sets = from text in texts select TranslationSet.Deserialize(text);
+            var files = Directory.GetFiles(path, "*.xml").ToList();
+            var sets = from file in files select TranslationSet.Deserialize(file);
 
             foreach (var set in sets)
             {
@@ -203,8 +201,7 @@ namespace CommonToolkit.MVVM.Implementation.Localization
         {
             get
             {
-                var result = GetTranslation(id, _currentLanguage);
-                return result;
+                return GetTranslation(id, _currentLanguage);
             }
         }
 
@@ -212,8 +209,7 @@ namespace CommonToolkit.MVVM.Implementation.Localization
         {
             get
             {
-                var result = GetTranslation(id, language, args);
-                return result;
+                return GetTranslation(id, language, args);
             }
         }
 
@@ -221,8 +217,7 @@ namespace CommonToolkit.MVVM.Implementation.Localization
         {
             get
             {
-                var result = GetTranslation(id, _currentLanguage, args);
-                return result;
+                return GetTranslation(id, _currentLanguage, args);
             }
         }
         
