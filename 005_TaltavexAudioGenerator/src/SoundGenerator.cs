@@ -107,7 +107,7 @@ namespace Taltavex.Audio.Generator
             {
                 case SoundType.Undefined:
                     throw new SoundGeneratorException("Sound type is undefined");
-                case SoundType.Tone:
+                case SoundType.Sinus:
                     if (state.Frequency <= 0)
                     {
                         throw new SoundGeneratorException("Frequency must be positive.");
@@ -118,33 +118,28 @@ namespace Taltavex.Audio.Generator
                         throw new SoundGeneratorException("Vob period must not be negative.");
                     }
                     break;
-                case SoundType.Narrownoise:
+                case SoundType.NarrowbandNoise:
                     {
-                        if (!m_noiseManager.IsNoiseAvailable(FilterType.NarrowBand, freq))
+                        if (!m_noiseManager.IsNoiseAvailable(FilterType.NarrowbandNoise, freq))
                         {
                             throw new SoundGeneratorException(string.Format(
                                 "No filter for narrowband noise at {0} frequency.", freq));
                         }
                         break;
                     }
-                // White, red and selective noise, and any unlisted sound type, need no filter
-                // check.
+                // White noise and any unlisted sound type need no filter check.
                 case SoundType.WhiteNoise:
-                    break;
-                case SoundType.RedNoise:
-                    break;
-                case SoundType.SelectiveNoise:
                     break;
                 case SoundType.PinkNoise:
                     // Pink and TEN noise use one filter each, looked up without a frequency.
-                    if (!m_noiseManager.IsNoiseAvailable(FilterType.WideBand, null))
+                    if (!m_noiseManager.IsNoiseAvailable(FilterType.PinkNoise, null))
                     {
                         throw new SoundGeneratorException(string.Format(
                             "No filter for pink noise."));
                     }
                     break;
-                case SoundType.TenNoise:
-                    if (!m_noiseManager.IsNoiseAvailable(FilterType.Ten, null))
+                case SoundType.TENNoise:
+                    if (!m_noiseManager.IsNoiseAvailable(FilterType.TENNoise, null))
                     {
                         throw new SoundGeneratorException(string.Format(
                             "No filter for TEN noise."));
@@ -185,7 +180,7 @@ namespace Taltavex.Audio.Generator
             {
                 case g_BEGIN_TONE:
                     {
-                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.ToneBegin);
+                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.StartBase);
                         // The delegate is copied first, so an unsubscribe between the null check
                         // and the call cannot cause a null reference.
                         var onPostEvent = PulseStateChanged;
@@ -197,7 +192,7 @@ namespace Taltavex.Audio.Generator
                     }
                 case g_END_TONE:
                     {
-                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.ToneEnd);
+                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.EndBase);
                         var onPostEvent = PulseStateChanged;
                         if (onPostEvent != null)
                         {
@@ -207,7 +202,7 @@ namespace Taltavex.Audio.Generator
                     }
                 case g_BEGIN_OPTIONAL_PULSE:
                     {
-                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.OptionalStart);
+                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.StartAltered);
                         var onPostEvent = PulseStateChanged;
                         if (onPostEvent != null)
                         {
@@ -217,7 +212,7 @@ namespace Taltavex.Audio.Generator
                     }
                 case g_END_OPTIONAL_PULSE:
                     {
-                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.OptionalEnd);
+                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.EndAltered);
                         var onPostEvent = PulseStateChanged;
                         if (onPostEvent != null)
                         {

@@ -584,7 +584,7 @@ public class UACState
     }
 
     public bool GetTurbo( AudioChannel channel, TurboType type ) {
-        if (type == TurboType.Mic) {
+        if (type == TurboType.Primary) {
             if (channel == AudioChannel.Left) {
                 // Turbo lines are active-low, so a cleared bit means the turbo is on.
                 return ((m_GPIOState & (byte)GPIO1) == 0);
@@ -593,7 +593,7 @@ public class UACState
             } else {
                 throw new InvalidOperationException("Unknown AudioChannel");
             }
-        } else if (type == TurboType.LP) {
+        } else if (type == TurboType.Secondary) {
             if (channel == AudioChannel.Left) {
                 return ((m_GPIOState & (byte)GPIO6) == 0);
             } else if (channel == AudioChannel.Right) {
@@ -607,7 +607,7 @@ public class UACState
     }
 
     public void SetTurbo( AudioChannel channel, TurboType type, bool value ) {
-        if (type == TurboType.Mic) {
+        if (type == TurboType.Primary) {
             if (channel == AudioChannel.Left) {
                 // v is 1 when the turbo is off, which sets the bit and releases the active-low
                 // line.
@@ -631,7 +631,7 @@ public class UACState
             } else {
                 throw new InvalidOperationException("Unknown AudioChannel");
             }
-        } else if (type == TurboType.LP) {
+        } else if (type == TurboType.Secondary) {
             if (channel == AudioChannel.Left) {
                 uint v = (value ? 0u : 1u);
                 byte gpioState = m_GPIOState;
