@@ -80,7 +80,7 @@ namespace Taltavex.Audio.Generator
             m_lastButtonState = LoadButtonState(m_device);
             m_currentState = new UACState(m_sampleFrequency, false);
             m_currentState.LoadFromDevice(m_device);
-            UACState nullState = new UACState(m_sampleFrequency, isOn: false);
+            UACState nullState = new UACState(m_sampleFrequency, setMax: false);
             // The state read from the device becomes the baseline, so SaveToDevice can write only
             // the difference down to the all-off state.
             ApplyChangesSync(nullState);
@@ -89,7 +89,7 @@ namespace Taltavex.Audio.Generator
         void Cleanup()
         {
             //logic is off, audio chips are off
-            var nullState = new UACState(m_sampleFrequency, isOn: false);
+            var nullState = new UACState(m_sampleFrequency, setMax: false);
             // Device errors are swallowed here so Close still completes when the device is already
             // gone.
             try
