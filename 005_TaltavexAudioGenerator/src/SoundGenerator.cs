@@ -134,15 +134,13 @@ namespace Taltavex.Audio.Generator
                     // Pink and TEN noise use one filter each, looked up without a frequency.
                     if (!m_noiseManager.IsNoiseAvailable(FilterType.PinkNoise, null))
                     {
-                        throw new SoundGeneratorException(string.Format(
-                            "No filter for pink noise."));
+                        throw new SoundGeneratorException("No filter for pink noise.");
                     }
                     break;
                 case SoundType.TENNoise:
                     if (!m_noiseManager.IsNoiseAvailable(FilterType.TENNoise, null))
                     {
-                        throw new SoundGeneratorException(string.Format(
-                            "No filter for TEN noise."));
+                        throw new SoundGeneratorException("No filter for TEN noise.");
                     }
                     break;
                 default:
@@ -340,7 +338,7 @@ namespace Taltavex.Audio.Generator
             var right = new ChannelState(m_bufferSettings);
             // The second flag is true whenever SampleFrequency is nonzero, the same rule as
             // CreateUACState.
-            var uac = new UACState(0, m_bufferSettings.SampleFrequency != 0 ? true : false);
+            var uac = new UACState(0, m_bufferSettings.SampleFrequency != 0);
             ApplyChanges(left, right, uac);
         }
 
@@ -622,9 +620,8 @@ namespace Taltavex.Audio.Generator
 
         public UACState CreateUACState(bool setMax)
         {
-            byte offset = m_bufferSettings.SampleFrequency == 0 ? (byte)0 : (byte)1;
             // setMax selects 1 rather than 0. The flag is true when SampleFrequency is nonzero.
-            return new UACState(setMax ? 1 : 0, offset != 0);
+            return new UACState(setMax ? 1 : 0, m_bufferSettings.SampleFrequency != 0);
         }
 
         protected virtual void Dispose(bool disposing)

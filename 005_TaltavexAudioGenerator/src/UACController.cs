@@ -1,10 +1,8 @@
 using System;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
 using Taltavex.Audio.DataTypes;
 using Taltavex.Audio.Device;
-using Taltavex.Audio.Generator;
 
 namespace Taltavex.Audio.Generator
 {
@@ -360,7 +358,7 @@ namespace Taltavex.Audio.Generator
 			m_device.SetI2CByte(TALKBACK_AND_DIODES_CHIP_ADDRESS, I2C_SET_VALUE, 4096, diodes);
 		}
 
-		public void ToggleTalkback([MarshalAs(UnmanagedType.U1)]bool isOn)
+		public void ToggleTalkback(bool isOn)
         {
             //Chip44
             byte low = 0x8F;
@@ -372,7 +370,7 @@ namespace Taltavex.Audio.Generator
             m_device.SetI2CByte(TALKBACK_AND_DIODES_CHIP_ADDRESS, I2C_SET_VALUE, 0x4000, low);
         }
 
-        public void ToggleMonitorLeft([MarshalAs(UnmanagedType.U1)]bool isOn)
+        public void ToggleMonitorLeft(bool isOn)
         {
             //Chip41
             byte low = 0xFE;
@@ -384,7 +382,7 @@ namespace Taltavex.Audio.Generator
             m_device.SetI2CByte(MONITOR_LEFT_CHIP_ADDRESS, I2C_SET_VALUE, 0x4000, low);
          }
 
-        public void ToggleMonitorRight([MarshalAs(UnmanagedType.U1)]bool isOn)
+        public void ToggleMonitorRight(bool isOn)
         {
             //Chip45
             byte low = 0xFE;

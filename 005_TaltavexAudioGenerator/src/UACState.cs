@@ -109,11 +109,11 @@ public class UACState
     }
 
     private static bool GetBit(uint value, uint highlightedBit) {
-        return (value & highlightedBit) == 0 ? false : true;
+        return (value & highlightedBit) != 0;
     }
 
     private static bool GetBit(byte value, byte highlightedBit) {
-        return (byte)(value & highlightedBit) == 0 ? false : true;
+        return (value & highlightedBit) != 0;
     }
     #endregion
     //==================================================================================
@@ -319,11 +319,11 @@ public class UACState
 
         // set default gpio
         byte gpio = m_GPIOState;
-        gpio |= (byte)GPIO4;
+        gpio |= GPIO4;
         gpio &= (byte)~GPIO5;
-        gpio |= (byte)GPIO1;
-        gpio |= (byte)GPIO6;
-        gpio |= (byte)GPIO3;
+        gpio |= GPIO1;
+        gpio |= GPIO6;
+        gpio |= GPIO3;
         // After this step the mic switch bit and both mic turbo and LP turbo bits are set and the
         // LP switch bit is cleared. The turbo lines are active-low, so every turbo is off and
         // IsSafe holds.
@@ -406,7 +406,7 @@ public class UACState
         // The safety check runs before any write, so an unsafe state leaves the device untouched
         // rather than half-updated.
         if (!IsSafe()) {
-            throw new System.InvalidOperationException("Attempted to set an unsafe device state");
+            throw new InvalidOperationException("Attempted to set an unsafe device state");
         }
 
         int newValue;
@@ -572,11 +572,11 @@ public class UACState
     public bool IsSafe() {
         // LP turbo active on at least one channel
         byte gpioState = m_GPIOState;
-        bool lpTurboActive = (gpioState & (byte)GPIO6) == 0 ||
-                             (gpioState & (byte)GPIO7) == 0;
+        bool lpTurboActive = (gpioState & GPIO6) == 0 ||
+                             (gpioState & GPIO7) == 0;
 
         // LP switch and LP turbo must not be active together
-        if (((gpioState & (byte)GPIO5) != 0) && lpTurboActive) {
+        if (((gpioState & GPIO5) != 0) && lpTurboActive) {
             return false;
         }
 
@@ -587,17 +587,17 @@ public class UACState
         if (type == TurboType.Primary) {
             if (channel == AudioChannel.Left) {
                 // Turbo lines are active-low, so a cleared bit means the turbo is on.
-                return ((m_GPIOState & (byte)GPIO1) == 0);
+                return ((m_GPIOState & GPIO1) == 0);
             } else if (channel == AudioChannel.Right) {
-                return ((m_GPIOState & (byte)GPIO3) == 0);
+                return ((m_GPIOState & GPIO3) == 0);
             } else {
                 throw new InvalidOperationException("Unknown AudioChannel");
             }
         } else if (type == TurboType.Secondary) {
             if (channel == AudioChannel.Left) {
-                return ((m_GPIOState & (byte)GPIO6) == 0);
+                return ((m_GPIOState & GPIO6) == 0);
             } else if (channel == AudioChannel.Right) {
-                return ((m_GPIOState & (byte)GPIO7) == 0);
+                return ((m_GPIOState & GPIO7) == 0);
             } else {
                 throw new InvalidOperationException("Unknown AudioChannel");
             }
@@ -614,7 +614,7 @@ public class UACState
                 uint v = (value ? 0u : 1u);
                 byte gpioState = m_GPIOState;
                 if (v != 0) {
-                    gpioState |= (byte)GPIO1;
+                    gpioState |= GPIO1;
                 } else {
                     gpioState &= (byte)~GPIO1;
                 }
@@ -623,7 +623,7 @@ public class UACState
                 uint v = (value ? 0u : 1u);
                 byte gpioState = m_GPIOState;
                 if (v != 0) {
-                    gpioState |= (byte)GPIO3;
+                    gpioState |= GPIO3;
                 } else {
                     gpioState &= (byte)~GPIO3;
                 }
@@ -636,7 +636,7 @@ public class UACState
                 uint v = (value ? 0u : 1u);
                 byte gpioState = m_GPIOState;
                 if (v != 0) {
-                    gpioState |= (byte)GPIO6;
+                    gpioState |= GPIO6;
                 } else {
                     gpioState &= (byte)~GPIO6;
                 }
@@ -666,7 +666,7 @@ public class UACState
     public void ProbeEnabled( bool value ) {
         byte gpioState = m_GPIOState;
         if (value) {
-            gpioState |= (byte) GPIO2;
+            gpioState |= GPIO2;
         } else {
             gpioState &= (byte) ~GPIO2;
         }
@@ -725,7 +725,7 @@ public class UACState
         if (m_HasRelays) {
             // With relays present, each Relay value is used directly as a bitmask into the relay
             // byte.
-            return (byte)(m_relays & (byte) relay) != 0;
+            return (m_relays & (byte) relay) != 0;
         } else {
             if (relay == Relay.Right1) {
                 // Without relays, the state is derived from GPIO4 in the high byte and GPIO0 in
@@ -784,7 +784,7 @@ public class UACState
         } else {
             v &= (byte)~(byte)diode;
         }
-        m_diodes = (byte)v;
+        m_diodes = v;
     }
 
     public bool GetADCOn( AudioChannel channel ) {
@@ -954,7 +954,7 @@ public class UACState
             bool gpioMirrorValue = m_MicSwitchSwapped ? !value : value;
             byte gpioState = m_GPIOState;
             if (gpioMirrorValue) {
-                gpioState |= (byte)GPIO4;
+                gpioState |= GPIO4;
             } else {
                 gpioState &= (byte)~GPIO4;
             }
