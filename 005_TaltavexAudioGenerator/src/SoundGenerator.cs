@@ -412,7 +412,7 @@ namespace Taltavex.Audio.Generator
             tconLeft = 221;
             tconRight = 221;
             tconOther = 223;
-            this.m_controller.SetTCON(221, 221, 223);
+            m_controller.SetTCON(tconLeft, tconRight, tconOther);
         }
 
         public void SetMonitorLeft(byte low, byte high)

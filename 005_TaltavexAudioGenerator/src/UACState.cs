@@ -78,7 +78,7 @@ public class UACState
 
     #region Register value methods
     private static uint DbToRegisterVolume( int dbValue ) {
-        if (dbValue < -115 || dbValue > 12) {
+        if (dbValue < UAC_MIXER_MIN_VOLUME || dbValue > UAC_MIXER_MAX_VOLUME) {
             throw new ArgumentException("Mixer volume not in range");
         }
         // Encodes a dB value as register units of 1 dB shifted left 10 bits, offset by 115 so -115
@@ -120,31 +120,31 @@ public class UACState
 
     #region Active values range checking
     private static void CheckVolumeRange( int dbValue ) {
-        if (dbValue < -115 || dbValue > 12) {
+        if (dbValue < UAC_MIXER_MIN_VOLUME || dbValue > UAC_MIXER_MAX_VOLUME) {
             throw new ArgumentException("Mixer volume not in range");
         }
     }
 
     private static void CheckBalanceRange( int value ) {
-        if (value < -128 || value > 127) {
+        if (value < UAC_BALANCE_MIN || value > UAC_BALANCE_MAX) {
             throw new ArgumentException("Balance not in range");
         }
     }
 
     private static void CheckADCGainRange( int dbValuex2 ) {
-        if (dbValuex2 < -6 || dbValuex2 > 39) {
+        if (dbValuex2 < UAC_ADC_GAIN_X2_MIN || dbValuex2 > UAC_ADC_GAIN_X2_MAX) {
             throw new ArgumentException("ADC gain not in range");
         }
     }
 
     private static void CheckMicGainRange( int dbValuex2 ) {
-        if (dbValuex2 < 42 || dbValuex2 > 87) {
+        if (dbValuex2 < UAC_MIC_GAIN_X2_MIN || dbValuex2 > UAC_MIC_GAIN_X2_MAX) {
             throw new ArgumentException("Microphone gain not in range");
         }
     }
 
     private static void CheckRecordingVolumeRange( int dbValue ) {
-        if (dbValue < -115 || dbValue > 6) {
+        if (dbValue < UAC_RECORDING_MIN_VOLUME || dbValue > UAC_RECORDING_MAX_VOLUME) {
             throw new ArgumentException("Recording volume not in range");
         }
     }
@@ -153,7 +153,7 @@ public class UACState
 
     #region Device register access
     private static void SaveADCMixerGain( UACDevice device, int dbValue ) {
-        if (dbValue < -115 || dbValue > 12) {
+        if (dbValue < UAC_MIXER_MIN_VOLUME || dbValue > UAC_MIXER_MAX_VOLUME) {
             throw new ArgumentException("Mixer volume not in range");
         }
         device.SetXDFP(5, ((uint) (dbValue+115)) << 10);
@@ -164,7 +164,7 @@ public class UACState
     }
 
     private static void SaveUSBMixerGain( UACDevice device, int dbValue ) {
-        if (dbValue < -115 || dbValue > 12) {
+        if (dbValue < UAC_MIXER_MIN_VOLUME || dbValue > UAC_MIXER_MAX_VOLUME) {
             throw new ArgumentException("Mixer volume not in range");
         }
         device.SetXDFP(6, ((uint)(dbValue+115)) << 10);
@@ -175,7 +175,7 @@ public class UACState
     }
 
     private static void SaveI2SMixerGain( UACDevice device, int dbValue ) {
-        if (dbValue < -115 || dbValue > 12) {
+        if (dbValue < UAC_MIXER_MIN_VOLUME || dbValue > UAC_MIXER_MAX_VOLUME) {
             throw new ArgumentException("Mixer volume not in range");
         }
         device.SetXDFP(7, ((uint)(dbValue+115)) << 10);
@@ -186,7 +186,7 @@ public class UACState
     }
 
     private static void SavePlaybackVolume( UACDevice device, int dbValue ) {
-        if (dbValue < -115 || dbValue > 12) {
+        if (dbValue < UAC_MIXER_MIN_VOLUME || dbValue > UAC_MIXER_MAX_VOLUME) {
             throw new ArgumentException("Mixer volume not in range");
         }
         device.SetXDFP(16, ((uint)(dbValue+115)) << 10);
@@ -309,8 +309,8 @@ public class UACState
             m_USBMixerGain = 0;
             m_playbackVolume = 0;
         } else {
-            m_USBMixerGain = -115;
-            m_playbackVolume = -115;
+            m_USBMixerGain = UAC_MIXER_MIN_VOLUME;
+            m_playbackVolume = UAC_MIXER_MIN_VOLUME;
         }
 
         m_balance = 0;
@@ -345,7 +345,7 @@ public class UACState
         m_USBUpstreamSourceSelector = 0;
 
         // ADC setup
-        m_ADCMixerGain = -115;
+        m_ADCMixerGain = UAC_MIXER_MIN_VOLUME;
         m_converterConfig |= UAC_CONVERTER_LINEL_MIC_SELECT_BIT;
         m_InputModeSetting |= UAC_ADC_MONO_BIT;
         m_DAOutputMode &= ~( 0x20000u | 0x10000u ); // DAC stereo, right channel not inverted
@@ -706,7 +706,7 @@ public class UACState
     }
 
     public void SetADCAmplifierGain( AudioChannel channel, int dbValuex2 ) {
-        if (dbValuex2 < -6 || dbValuex2 > 39) {
+        if (dbValuex2 < UAC_ADC_GAIN_X2_MIN || dbValuex2 > UAC_ADC_GAIN_X2_MAX) {
             throw new ArgumentException("ADC gain not in range");
         }
         if (channel == AudioChannel.Left) {
@@ -789,9 +789,9 @@ public class UACState
 
     public bool GetADCOn( AudioChannel channel ) {
         if (channel == AudioChannel.Left) {
-            return ((m_converterConfig & 0x10) != 0);
+            return ((m_converterConfig & UAC_CONVERTER_ADC_LEFT_BIT) != 0);
         } else if (channel == AudioChannel.Right) {
-            return ((m_converterConfig & 8) != 0);
+            return ((m_converterConfig & UAC_CONVERTER_ADC_RIGHT_BIT) != 0);
         } else {
             throw new InvalidOperationException("Unknown AudioChannel");
         }
@@ -801,17 +801,17 @@ public class UACState
         if (channel == AudioChannel.Left) {
             uint newValue = m_converterConfig;
             if (isOn) {
-                newValue |= 0x10;
+                newValue |= UAC_CONVERTER_ADC_LEFT_BIT;
             } else {
-                newValue &= 0xFFFFFFEF;
+                newValue &= ~UAC_CONVERTER_ADC_LEFT_BIT;
             }
             m_converterConfig = newValue;
         } else if (channel == AudioChannel.Right) {
             uint v = m_converterConfig;
             if (isOn) {
-                v |= 8;
+                v |= UAC_CONVERTER_ADC_RIGHT_BIT;
             } else {
-                v &= ~8u;
+                v &= ~UAC_CONVERTER_ADC_RIGHT_BIT;
             }
             m_converterConfig = v;
         } else {
@@ -1055,7 +1055,7 @@ public class UACState
             return ( ((int) (m_converterConfig >> 6) & 0xF) + 14 ) * 3;
         }
         set {
-            if (value < 42 || value > 87) {
+            if (value < UAC_MIC_GAIN_X2_MIN || value > UAC_MIC_GAIN_X2_MAX) {
                 throw new ArgumentException("Microphone gain not in range");
             }
             // Values that are not on a step of 3 truncate. Example: 50 gives (50 - 42) / 3 = 2,
@@ -1070,7 +1070,7 @@ public class UACState
             return ( (int) (m_USBUpstreamSourceSelector >> 10) ) - 115;
         }
         set {
-            if (value < -115 || value > 6) {
+            if (value < UAC_RECORDING_MIN_VOLUME || value > UAC_RECORDING_MAX_VOLUME) {
                 throw new ArgumentException("Recording volume not in range");
             }
             // The whole selector register is replaced, so any other bits it held are cleared.
