@@ -195,22 +195,22 @@ namespace Taltavex.Audio.Generator
         {
             // The check comes first, so a button thread started after finishing has begun exits
             // without polling.
-            if (!m_isFinishing) do 
+            while (!m_isFinishing)
+            {
+                ButtonState state = LoadButtonState(m_device);
+                // Only changes are reported, polled every 50 ms, so a press shorter than one
+                // interval may go unseen.
+                if (state != m_lastButtonState)
                 {
-                    ButtonState state = LoadButtonState(m_device);
-                    // Only changes are reported, polled every 50 ms, so a press shorter than one
-                    // interval may go unseen.
-                    if (state != m_lastButtonState)
+                    Action<ButtonState> onChanged = ButtonStateChanged;
+                    if (onChanged != null)
                     {
-                        Action<ButtonState> onChanged = ButtonStateChanged;
-                        if (onChanged != null)
-                        {
-                            onChanged(state);
-                        }
-                        m_lastButtonState = state;
+                        onChanged(state);
                     }
-                    Thread.Sleep(BUTTON_POOLING_INTERVAL);
-                } while (!m_isFinishing);
+                    m_lastButtonState = state;
+                }
+                Thread.Sleep(BUTTON_POOLING_INTERVAL);
+            }
         }
 
         /// <summary>
