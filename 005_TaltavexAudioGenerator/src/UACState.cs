@@ -609,20 +609,17 @@ public class UACState
     public void SetTurbo( AudioChannel channel, TurboType type, bool value ) {
         if (type == TurboType.Primary) {
             if (channel == AudioChannel.Left) {
-                // v is 1 when the turbo is off, which sets the bit and releases the active-low
-                // line.
-                uint v = (value ? 0u : 1u);
+                // A turbo that is off sets the bit, which releases the active-low line.
                 byte gpioState = m_GPIOState;
-                if (v != 0) {
+                if (!value) {
                     gpioState |= GPIO1;
                 } else {
                     gpioState &= (byte)~GPIO1;
                 }
                 m_GPIOState = gpioState;
             } else if (channel == AudioChannel.Right) {
-                uint v = (value ? 0u : 1u);
                 byte gpioState = m_GPIOState;
-                if (v != 0) {
+                if (!value) {
                     gpioState |= GPIO3;
                 } else {
                     gpioState &= (byte)~GPIO3;
@@ -633,17 +630,15 @@ public class UACState
             }
         } else if (type == TurboType.Secondary) {
             if (channel == AudioChannel.Left) {
-                uint v = (value ? 0u : 1u);
                 byte gpioState = m_GPIOState;
-                if (v != 0) {
+                if (!value) {
                     gpioState |= GPIO6;
                 } else {
                     gpioState &= (byte)~GPIO6;
                 }
                 m_GPIOState = gpioState;
             } else if (channel == AudioChannel.Right) {
-                uint v = (value? 0u : 1u);
-                m_GPIOState = SetBit(m_GPIOState, GPIO7, v != 0);
+                m_GPIOState = SetBit(m_GPIOState, GPIO7, !value);
             } else {
                 throw new InvalidOperationException("Unknown AudioChannel");
             }
