@@ -13,7 +13,7 @@ namespace Taltavex.Audio.Player.Tasks
         /// Initializes a new instance of the <see cref="NarrowbandNoiseTask"/> class.
         /// </summary>
         public NarrowbandNoiseTask()
-            : base(SoundType.Narrowband)
+            : base(SoundType.NarrowbandNoise)
         {
         }
     }

@@ -12,7 +12,7 @@ namespace Taltavex.Audio.Player.Tasks
         /// Initializes a new instance of the <see cref="TENNoiseTask"/> class.
         /// </summary>
         public TENNoiseTask()
-            : base(SoundType.TEN)
+            : base(SoundType.TENNoise)
         {
         }
     }
