@@ -107,7 +107,7 @@ namespace Taltavex.Audio.Generator
             {
                 case SoundType.Undefined:
                     throw new SoundGeneratorException("Sound type is undefined");
-                case SoundType.Tone:
+                case SoundType.Sinus:
                     if (state.Frequency <= 0)
                     {
                         throw new SoundGeneratorException("Frequency must be positive.");
@@ -118,36 +118,29 @@ namespace Taltavex.Audio.Generator
                         throw new SoundGeneratorException("Vob period must not be negative.");
                     }
                     break;
-                case SoundType.Narrownoise:
+                case SoundType.NarrowbandNoise:
                     {
-                        if (!m_noiseManager.IsNoiseAvailable(FilterType.NarrowBand, freq))
+                        if (!m_noiseManager.IsNoiseAvailable(FilterType.NarrowbandNoise, freq))
                         {
                             throw new SoundGeneratorException(string.Format(
                                 "No filter for narrowband noise at {0} frequency.", freq));
                         }
                         break;
                     }
-                // White, red and selective noise, and any unlisted sound type, need no filter
-                // check.
+                // White noise and any unlisted sound type need no filter check.
                 case SoundType.WhiteNoise:
-                    break;
-                case SoundType.RedNoise:
-                    break;
-                case SoundType.SelectiveNoise:
                     break;
                 case SoundType.PinkNoise:
                     // Pink and TEN noise use one filter each, looked up without a frequency.
-                    if (!m_noiseManager.IsNoiseAvailable(FilterType.WideBand, null))
+                    if (!m_noiseManager.IsNoiseAvailable(FilterType.PinkNoise, null))
                     {
-                        throw new SoundGeneratorException(string.Format(
-                            "No filter for pink noise."));
+                        throw new SoundGeneratorException("No filter for pink noise.");
                     }
                     break;
-                case SoundType.TenNoise:
-                    if (!m_noiseManager.IsNoiseAvailable(FilterType.Ten, null))
+                case SoundType.TENNoise:
+                    if (!m_noiseManager.IsNoiseAvailable(FilterType.TENNoise, null))
                     {
-                        throw new SoundGeneratorException(string.Format(
-                            "No filter for TEN noise."));
+                        throw new SoundGeneratorException("No filter for TEN noise.");
                     }
                     break;
                 default:
@@ -185,7 +178,7 @@ namespace Taltavex.Audio.Generator
             {
                 case g_BEGIN_TONE:
                     {
-                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.ToneBegin);
+                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.StartBase);
                         // The delegate is copied first, so an unsubscribe between the null check
                         // and the call cannot cause a null reference.
                         var onPostEvent = PulseStateChanged;
@@ -197,7 +190,7 @@ namespace Taltavex.Audio.Generator
                     }
                 case g_END_TONE:
                     {
-                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.ToneEnd);
+                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.EndBase);
                         var onPostEvent = PulseStateChanged;
                         if (onPostEvent != null)
                         {
@@ -207,7 +200,7 @@ namespace Taltavex.Audio.Generator
                     }
                 case g_BEGIN_OPTIONAL_PULSE:
                     {
-                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.OptionalStart);
+                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.StartAltered);
                         var onPostEvent = PulseStateChanged;
                         if (onPostEvent != null)
                         {
@@ -217,7 +210,7 @@ namespace Taltavex.Audio.Generator
                     }
                 case g_END_OPTIONAL_PULSE:
                     {
-                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.OptionalEnd);
+                        var eventArgs = new PulseStateChangedEventArgs(channel, PulseState.EndAltered);
                         var onPostEvent = PulseStateChanged;
                         if (onPostEvent != null)
                         {
@@ -345,7 +338,7 @@ namespace Taltavex.Audio.Generator
             var right = new ChannelState(m_bufferSettings);
             // The second flag is true whenever SampleFrequency is nonzero, the same rule as
             // CreateUACState.
-            var uac = new UACState(0, m_bufferSettings.SampleFrequency != 0 ? true : false);
+            var uac = new UACState(0, m_bufferSettings.SampleFrequency != 0);
             ApplyChanges(left, right, uac);
         }
 
@@ -419,7 +412,7 @@ namespace Taltavex.Audio.Generator
             tconLeft = 221;
             tconRight = 221;
             tconOther = 223;
-            this.m_controller.SetTCON(221, 221, 223);
+            m_controller.SetTCON(tconLeft, tconRight, tconOther);
         }
 
         public void SetMonitorLeft(byte low, byte high)
@@ -627,9 +620,8 @@ namespace Taltavex.Audio.Generator
 
         public UACState CreateUACState(bool setMax)
         {
-            byte offset = m_bufferSettings.SampleFrequency == 0 ? (byte)0 : (byte)1;
             // setMax selects 1 rather than 0. The flag is true when SampleFrequency is nonzero.
-            return new UACState(setMax ? 1 : 0, offset != 0);
+            return new UACState(setMax ? 1 : 0, m_bufferSettings.SampleFrequency != 0);
         }
 
         protected virtual void Dispose(bool disposing)

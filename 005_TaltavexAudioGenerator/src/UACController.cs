@@ -1,10 +1,8 @@
 using System;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
 using Taltavex.Audio.DataTypes;
 using Taltavex.Audio.Device;
-using Taltavex.Audio.Generator;
 
 namespace Taltavex.Audio.Generator
 {
@@ -80,7 +78,7 @@ namespace Taltavex.Audio.Generator
             m_lastButtonState = LoadButtonState(m_device);
             m_currentState = new UACState(m_sampleFrequency, false);
             m_currentState.LoadFromDevice(m_device);
-            UACState nullState = new UACState(m_sampleFrequency, isOn: false);
+            UACState nullState = new UACState(m_sampleFrequency, setMax: false);
             // The state read from the device becomes the baseline, so SaveToDevice can write only
             // the difference down to the all-off state.
             ApplyChangesSync(nullState);
@@ -89,7 +87,7 @@ namespace Taltavex.Audio.Generator
         void Cleanup()
         {
             //logic is off, audio chips are off
-            var nullState = new UACState(m_sampleFrequency, isOn: false);
+            var nullState = new UACState(m_sampleFrequency, setMax: false);
             // Device errors are swallowed here so Close still completes when the device is already
             // gone.
             try
@@ -197,22 +195,22 @@ namespace Taltavex.Audio.Generator
         {
             // The check comes first, so a button thread started after finishing has begun exits
             // without polling.
-            if (!m_isFinishing) do 
+            while (!m_isFinishing)
+            {
+                ButtonState state = LoadButtonState(m_device);
+                // Only changes are reported, polled every 50 ms, so a press shorter than one
+                // interval may go unseen.
+                if (state != m_lastButtonState)
                 {
-                    ButtonState state = LoadButtonState(m_device);
-                    // Only changes are reported, polled every 50 ms, so a press shorter than one
-                    // interval may go unseen.
-                    if (state != m_lastButtonState)
+                    Action<ButtonState> onChanged = ButtonStateChanged;
+                    if (onChanged != null)
                     {
-                        Action<ButtonState> onChanged = ButtonStateChanged;
-                        if (onChanged != null)
-                        {
-                            onChanged(state);
-                        }
-                        m_lastButtonState = state;
+                        onChanged(state);
                     }
-                    Thread.Sleep(BUTTON_POOLING_INTERVAL);
-                } while (!m_isFinishing);
+                    m_lastButtonState = state;
+                }
+                Thread.Sleep(BUTTON_POOLING_INTERVAL);
+            }
         }
 
         /// <summary>
@@ -360,7 +358,7 @@ namespace Taltavex.Audio.Generator
 			m_device.SetI2CByte(TALKBACK_AND_DIODES_CHIP_ADDRESS, I2C_SET_VALUE, 4096, diodes);
 		}
 
-		public void ToggleTalkback([MarshalAs(UnmanagedType.U1)]bool isOn)
+		public void ToggleTalkback(bool isOn)
         {
             //Chip44
             byte low = 0x8F;
@@ -372,7 +370,7 @@ namespace Taltavex.Audio.Generator
             m_device.SetI2CByte(TALKBACK_AND_DIODES_CHIP_ADDRESS, I2C_SET_VALUE, 0x4000, low);
         }
 
-        public void ToggleMonitorLeft([MarshalAs(UnmanagedType.U1)]bool isOn)
+        public void ToggleMonitorLeft(bool isOn)
         {
             //Chip41
             byte low = 0xFE;
@@ -384,7 +382,7 @@ namespace Taltavex.Audio.Generator
             m_device.SetI2CByte(MONITOR_LEFT_CHIP_ADDRESS, I2C_SET_VALUE, 0x4000, low);
          }
 
-        public void ToggleMonitorRight([MarshalAs(UnmanagedType.U1)]bool isOn)
+        public void ToggleMonitorRight(bool isOn)
         {
             //Chip45
             byte low = 0xFE;

@@ -78,7 +78,7 @@ public class UACState
 
     #region Register value methods
     private static uint DbToRegisterVolume( int dbValue ) {
-        if (dbValue < -115 || dbValue > 12) {
+        if (dbValue < UAC_MIXER_MIN_VOLUME || dbValue > UAC_MIXER_MAX_VOLUME) {
             throw new ArgumentException("Mixer volume not in range");
         }
         // Encodes a dB value as register units of 1 dB shifted left 10 bits, offset by 115 so -115
@@ -109,42 +109,42 @@ public class UACState
     }
 
     private static bool GetBit(uint value, uint highlightedBit) {
-        return (value & highlightedBit) == 0 ? false : true;
+        return (value & highlightedBit) != 0;
     }
 
     private static bool GetBit(byte value, byte highlightedBit) {
-        return (byte)(value & highlightedBit) == 0 ? false : true;
+        return (value & highlightedBit) != 0;
     }
     #endregion
     //==================================================================================
 
     #region Active values range checking
     private static void CheckVolumeRange( int dbValue ) {
-        if (dbValue < -115 || dbValue > 12) {
+        if (dbValue < UAC_MIXER_MIN_VOLUME || dbValue > UAC_MIXER_MAX_VOLUME) {
             throw new ArgumentException("Mixer volume not in range");
         }
     }
 
     private static void CheckBalanceRange( int value ) {
-        if (value < -128 || value > 127) {
+        if (value < UAC_BALANCE_MIN || value > UAC_BALANCE_MAX) {
             throw new ArgumentException("Balance not in range");
         }
     }
 
     private static void CheckADCGainRange( int dbValuex2 ) {
-        if (dbValuex2 < -6 || dbValuex2 > 39) {
+        if (dbValuex2 < UAC_ADC_GAIN_X2_MIN || dbValuex2 > UAC_ADC_GAIN_X2_MAX) {
             throw new ArgumentException("ADC gain not in range");
         }
     }
 
     private static void CheckMicGainRange( int dbValuex2 ) {
-        if (dbValuex2 < 42 || dbValuex2 > 87) {
+        if (dbValuex2 < UAC_MIC_GAIN_X2_MIN || dbValuex2 > UAC_MIC_GAIN_X2_MAX) {
             throw new ArgumentException("Microphone gain not in range");
         }
     }
 
     private static void CheckRecordingVolumeRange( int dbValue ) {
-        if (dbValue < -115 || dbValue > 6) {
+        if (dbValue < UAC_RECORDING_MIN_VOLUME || dbValue > UAC_RECORDING_MAX_VOLUME) {
             throw new ArgumentException("Recording volume not in range");
         }
     }
@@ -153,7 +153,7 @@ public class UACState
 
     #region Device register access
     private static void SaveADCMixerGain( UACDevice device, int dbValue ) {
-        if (dbValue < -115 || dbValue > 12) {
+        if (dbValue < UAC_MIXER_MIN_VOLUME || dbValue > UAC_MIXER_MAX_VOLUME) {
             throw new ArgumentException("Mixer volume not in range");
         }
         device.SetXDFP(5, ((uint) (dbValue+115)) << 10);
@@ -164,7 +164,7 @@ public class UACState
     }
 
     private static void SaveUSBMixerGain( UACDevice device, int dbValue ) {
-        if (dbValue < -115 || dbValue > 12) {
+        if (dbValue < UAC_MIXER_MIN_VOLUME || dbValue > UAC_MIXER_MAX_VOLUME) {
             throw new ArgumentException("Mixer volume not in range");
         }
         device.SetXDFP(6, ((uint)(dbValue+115)) << 10);
@@ -175,7 +175,7 @@ public class UACState
     }
 
     private static void SaveI2SMixerGain( UACDevice device, int dbValue ) {
-        if (dbValue < -115 || dbValue > 12) {
+        if (dbValue < UAC_MIXER_MIN_VOLUME || dbValue > UAC_MIXER_MAX_VOLUME) {
             throw new ArgumentException("Mixer volume not in range");
         }
         device.SetXDFP(7, ((uint)(dbValue+115)) << 10);
@@ -186,7 +186,7 @@ public class UACState
     }
 
     private static void SavePlaybackVolume( UACDevice device, int dbValue ) {
-        if (dbValue < -115 || dbValue > 12) {
+        if (dbValue < UAC_MIXER_MIN_VOLUME || dbValue > UAC_MIXER_MAX_VOLUME) {
             throw new ArgumentException("Mixer volume not in range");
         }
         device.SetXDFP(16, ((uint)(dbValue+115)) << 10);
@@ -309,8 +309,8 @@ public class UACState
             m_USBMixerGain = 0;
             m_playbackVolume = 0;
         } else {
-            m_USBMixerGain = -115;
-            m_playbackVolume = -115;
+            m_USBMixerGain = UAC_MIXER_MIN_VOLUME;
+            m_playbackVolume = UAC_MIXER_MIN_VOLUME;
         }
 
         m_balance = 0;
@@ -319,11 +319,11 @@ public class UACState
 
         // set default gpio
         byte gpio = m_GPIOState;
-        gpio |= (byte)GPIO4;
+        gpio |= GPIO4;
         gpio &= (byte)~GPIO5;
-        gpio |= (byte)GPIO1;
-        gpio |= (byte)GPIO6;
-        gpio |= (byte)GPIO3;
+        gpio |= GPIO1;
+        gpio |= GPIO6;
+        gpio |= GPIO3;
         // After this step the mic switch bit and both mic turbo and LP turbo bits are set and the
         // LP switch bit is cleared. The turbo lines are active-low, so every turbo is off and
         // IsSafe holds.
@@ -345,7 +345,7 @@ public class UACState
         m_USBUpstreamSourceSelector = 0;
 
         // ADC setup
-        m_ADCMixerGain = -115;
+        m_ADCMixerGain = UAC_MIXER_MIN_VOLUME;
         m_converterConfig |= UAC_CONVERTER_LINEL_MIC_SELECT_BIT;
         m_InputModeSetting |= UAC_ADC_MONO_BIT;
         m_DAOutputMode &= ~( 0x20000u | 0x10000u ); // DAC stereo, right channel not inverted
@@ -406,7 +406,7 @@ public class UACState
         // The safety check runs before any write, so an unsafe state leaves the device untouched
         // rather than half-updated.
         if (!IsSafe()) {
-            throw new System.InvalidOperationException("Attempted to set an unsafe device state");
+            throw new InvalidOperationException("Attempted to set an unsafe device state");
         }
 
         int newValue;
@@ -572,11 +572,11 @@ public class UACState
     public bool IsSafe() {
         // LP turbo active on at least one channel
         byte gpioState = m_GPIOState;
-        bool lpTurboActive = (gpioState & (byte)GPIO6) == 0 ||
-                             (gpioState & (byte)GPIO7) == 0;
+        bool lpTurboActive = (gpioState & GPIO6) == 0 ||
+                             (gpioState & GPIO7) == 0;
 
         // LP switch and LP turbo must not be active together
-        if (((gpioState & (byte)GPIO5) != 0) && lpTurboActive) {
+        if (((gpioState & GPIO5) != 0) && lpTurboActive) {
             return false;
         }
 
@@ -584,20 +584,20 @@ public class UACState
     }
 
     public bool GetTurbo( AudioChannel channel, TurboType type ) {
-        if (type == TurboType.Mic) {
+        if (type == TurboType.Primary) {
             if (channel == AudioChannel.Left) {
                 // Turbo lines are active-low, so a cleared bit means the turbo is on.
-                return ((m_GPIOState & (byte)GPIO1) == 0);
+                return ((m_GPIOState & GPIO1) == 0);
             } else if (channel == AudioChannel.Right) {
-                return ((m_GPIOState & (byte)GPIO3) == 0);
+                return ((m_GPIOState & GPIO3) == 0);
             } else {
                 throw new InvalidOperationException("Unknown AudioChannel");
             }
-        } else if (type == TurboType.LP) {
+        } else if (type == TurboType.Secondary) {
             if (channel == AudioChannel.Left) {
-                return ((m_GPIOState & (byte)GPIO6) == 0);
+                return ((m_GPIOState & GPIO6) == 0);
             } else if (channel == AudioChannel.Right) {
-                return ((m_GPIOState & (byte)GPIO7) == 0);
+                return ((m_GPIOState & GPIO7) == 0);
             } else {
                 throw new InvalidOperationException("Unknown AudioChannel");
             }
@@ -607,23 +607,20 @@ public class UACState
     }
 
     public void SetTurbo( AudioChannel channel, TurboType type, bool value ) {
-        if (type == TurboType.Mic) {
+        if (type == TurboType.Primary) {
             if (channel == AudioChannel.Left) {
-                // v is 1 when the turbo is off, which sets the bit and releases the active-low
-                // line.
-                uint v = (value ? 0u : 1u);
+                // A turbo that is off sets the bit, which releases the active-low line.
                 byte gpioState = m_GPIOState;
-                if (v != 0) {
-                    gpioState |= (byte)GPIO1;
+                if (!value) {
+                    gpioState |= GPIO1;
                 } else {
                     gpioState &= (byte)~GPIO1;
                 }
                 m_GPIOState = gpioState;
             } else if (channel == AudioChannel.Right) {
-                uint v = (value ? 0u : 1u);
                 byte gpioState = m_GPIOState;
-                if (v != 0) {
-                    gpioState |= (byte)GPIO3;
+                if (!value) {
+                    gpioState |= GPIO3;
                 } else {
                     gpioState &= (byte)~GPIO3;
                 }
@@ -631,19 +628,17 @@ public class UACState
             } else {
                 throw new InvalidOperationException("Unknown AudioChannel");
             }
-        } else if (type == TurboType.LP) {
+        } else if (type == TurboType.Secondary) {
             if (channel == AudioChannel.Left) {
-                uint v = (value ? 0u : 1u);
                 byte gpioState = m_GPIOState;
-                if (v != 0) {
-                    gpioState |= (byte)GPIO6;
+                if (!value) {
+                    gpioState |= GPIO6;
                 } else {
                     gpioState &= (byte)~GPIO6;
                 }
                 m_GPIOState = gpioState;
             } else if (channel == AudioChannel.Right) {
-                uint v = (value? 0u : 1u);
-                m_GPIOState = SetBit(m_GPIOState, GPIO7, v != 0);
+                m_GPIOState = SetBit(m_GPIOState, GPIO7, !value);
             } else {
                 throw new InvalidOperationException("Unknown AudioChannel");
             }
@@ -666,7 +661,7 @@ public class UACState
     public void ProbeEnabled( bool value ) {
         byte gpioState = m_GPIOState;
         if (value) {
-            gpioState |= (byte) GPIO2;
+            gpioState |= GPIO2;
         } else {
             gpioState &= (byte) ~GPIO2;
         }
@@ -706,7 +701,7 @@ public class UACState
     }
 
     public void SetADCAmplifierGain( AudioChannel channel, int dbValuex2 ) {
-        if (dbValuex2 < -6 || dbValuex2 > 39) {
+        if (dbValuex2 < UAC_ADC_GAIN_X2_MIN || dbValuex2 > UAC_ADC_GAIN_X2_MAX) {
             throw new ArgumentException("ADC gain not in range");
         }
         if (channel == AudioChannel.Left) {
@@ -725,7 +720,7 @@ public class UACState
         if (m_HasRelays) {
             // With relays present, each Relay value is used directly as a bitmask into the relay
             // byte.
-            return (byte)(m_relays & (byte) relay) != 0;
+            return (m_relays & (byte) relay) != 0;
         } else {
             if (relay == Relay.Right1) {
                 // Without relays, the state is derived from GPIO4 in the high byte and GPIO0 in
@@ -784,14 +779,14 @@ public class UACState
         } else {
             v &= (byte)~(byte)diode;
         }
-        m_diodes = (byte)v;
+        m_diodes = v;
     }
 
     public bool GetADCOn( AudioChannel channel ) {
         if (channel == AudioChannel.Left) {
-            return ((m_converterConfig & 0x10) != 0);
+            return ((m_converterConfig & UAC_CONVERTER_ADC_LEFT_BIT) != 0);
         } else if (channel == AudioChannel.Right) {
-            return ((m_converterConfig & 8) != 0);
+            return ((m_converterConfig & UAC_CONVERTER_ADC_RIGHT_BIT) != 0);
         } else {
             throw new InvalidOperationException("Unknown AudioChannel");
         }
@@ -801,17 +796,17 @@ public class UACState
         if (channel == AudioChannel.Left) {
             uint newValue = m_converterConfig;
             if (isOn) {
-                newValue |= 0x10;
+                newValue |= UAC_CONVERTER_ADC_LEFT_BIT;
             } else {
-                newValue &= 0xFFFFFFEF;
+                newValue &= ~UAC_CONVERTER_ADC_LEFT_BIT;
             }
             m_converterConfig = newValue;
         } else if (channel == AudioChannel.Right) {
             uint v = m_converterConfig;
             if (isOn) {
-                v |= 8;
+                v |= UAC_CONVERTER_ADC_RIGHT_BIT;
             } else {
-                v &= ~8u;
+                v &= ~UAC_CONVERTER_ADC_RIGHT_BIT;
             }
             m_converterConfig = v;
         } else {
@@ -954,7 +949,7 @@ public class UACState
             bool gpioMirrorValue = m_MicSwitchSwapped ? !value : value;
             byte gpioState = m_GPIOState;
             if (gpioMirrorValue) {
-                gpioState |= (byte)GPIO4;
+                gpioState |= GPIO4;
             } else {
                 gpioState &= (byte)~GPIO4;
             }
@@ -1055,7 +1050,7 @@ public class UACState
             return ( ((int) (m_converterConfig >> 6) & 0xF) + 14 ) * 3;
         }
         set {
-            if (value < 42 || value > 87) {
+            if (value < UAC_MIC_GAIN_X2_MIN || value > UAC_MIC_GAIN_X2_MAX) {
                 throw new ArgumentException("Microphone gain not in range");
             }
             // Values that are not on a step of 3 truncate. Example: 50 gives (50 - 42) / 3 = 2,
@@ -1070,7 +1065,7 @@ public class UACState
             return ( (int) (m_USBUpstreamSourceSelector >> 10) ) - 115;
         }
         set {
-            if (value < -115 || value > 6) {
+            if (value < UAC_RECORDING_MIN_VOLUME || value > UAC_RECORDING_MAX_VOLUME) {
                 throw new ArgumentException("Recording volume not in range");
             }
             // The whole selector register is replaced, so any other bits it held are cleared.
