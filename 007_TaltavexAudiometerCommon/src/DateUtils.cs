@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Taltavex.Audiometer.Common
 {
@@ -9,7 +8,6 @@ namespace Taltavex.Audiometer.Common
 		/// An empty string stands for a missing date. Otherwise the date is formatted with the
 		/// current culture's default format.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string FormatDate(DateTime? date)
 		{
 			if (date == null)

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace Taltavex.Audiometer.Common
 {
@@ -17,7 +16,6 @@ namespace Taltavex.Audiometer.Common
 		/// </summary>
 		public static Dictionary<int, Dictionary<int, decimal>> HearingLossScoreTable;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		static Dictionaries()
 		{
 			// At 95 the rows for 500, 1000, 2000 and 4000 reach 15, 30, 40 and 15, which add up to

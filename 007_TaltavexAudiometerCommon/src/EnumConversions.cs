@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Taltavex.Audio.DataTypes;
 using StimulusAudioChannel = Taltavex.Audio.DataTypes.AudioChannel;
 using StimulusLogicalOutputType = Taltavex.Audio.DataTypes.LogicalOutputType;
@@ -12,7 +11,6 @@ namespace Taltavex.Audiometer.Common
 	/// </summary>
 	public static class EnumConversions
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ChannelTarget ToChannelTarget(ChannelSide side)
 		{
 			ChannelSide channelSide = side;
@@ -27,7 +25,6 @@ namespace Taltavex.Audiometer.Common
 			throw new InvalidOperationException("Unsupported channel side.");
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ChannelTarget ToChannelTarget(ChannelPriority priority)
 		{
 			ChannelPriority channelPriority = priority;
@@ -45,7 +42,6 @@ namespace Taltavex.Audiometer.Common
 		/// <summary>
 		/// Binaural has no single channel side, so it throws here.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ChannelSide ToChannelSide(this Ear ear)
 		{
 			Ear ear2 = ear;
@@ -60,7 +56,6 @@ namespace Taltavex.Audiometer.Common
 			throw new InvalidOperationException("Unsupported ear.");
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Ear ToEar(this ChannelSide side)
 		{
 			ChannelSide channelSide = side;
@@ -75,7 +70,6 @@ namespace Taltavex.Audiometer.Common
 			throw new InvalidOperationException("Unsupported channel side.");
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ChannelSide ToOpposite(ChannelSide side)
 		{
 			ChannelSide channelSide = side;
@@ -93,7 +87,6 @@ namespace Taltavex.Audiometer.Common
 		/// <summary>
 		/// Binaural maps to itself, unlike the other conversions, which accept only Left and Right.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Ear ToOpposite(this Ear ear)
 		{
 			Ear ear2 = ear;
@@ -110,7 +103,6 @@ namespace Taltavex.Audiometer.Common
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static StimulusAudioChannel ToAudioChannel(ChannelSide side)
 		{
 			ChannelSide channelSide = side;
@@ -129,7 +121,6 @@ namespace Taltavex.Audiometer.Common
 		/// All three air outputs collapse into a single Air conduction, so this mapping cannot be
 		/// reversed.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Conduction ToConduction(this OutputType output)
 		{
 			OutputType outputType = output;
@@ -151,7 +142,6 @@ namespace Taltavex.Audiometer.Common
 		/// <summary>
 		/// FreeField is handled in the default branch. Any other value there throws.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static StimulusLogicalOutputType ToLogicalOutput(OutputType output)
 		{
 			OutputType outputType = output;

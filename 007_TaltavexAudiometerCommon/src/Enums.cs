@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace Taltavex.Audiometer.Common
 {
@@ -10,7 +9,6 @@ namespace Taltavex.Audiometer.Common
 		/// Skips the member whose value is 0, which is taken as an unset or none value. The cast to
 		/// int throws InvalidCastException for enums whose underlying type is not int.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static IEnumerable<T> Values<T>() where T : struct
 		{
 			foreach (T value in Enum.GetValues(typeof(T)))

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace Taltavex.Audiometer.Common
 {
@@ -16,7 +15,6 @@ namespace Taltavex.Audiometer.Common
 		/// A Fisher–Yates shuffle done in place. Each index num swaps with a random index in
 		/// 0..num, so every order is equally likely. Lists of 0 or 1 items are left unchanged.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void Shuffle<T>(this IList<T> list)
 		{
 			int num = list.Count;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Taltavex.Audiometer.Common
 {
@@ -13,7 +12,6 @@ namespace Taltavex.Audiometer.Common
 		/// </summary>
 		private static readonly SortedList<FrequencyRange, int[]> _ranges;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		static FrequencySets()
 		{
 			_ranges = new SortedList<FrequencyRange, int[]>();
@@ -52,7 +50,6 @@ namespace Taltavex.Audiometer.Common
 		/// <summary>
 		/// 11200 is the first value in the list above 8000 that is not a shared boundary.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int GetDefaultFrequency(OutputType output)
 		{
 			if (output == OutputType.AirHighFrequency)
@@ -65,7 +62,6 @@ namespace Taltavex.Audiometer.Common
 		/// <summary>
 		/// A range missing from _ranges throws KeyNotFoundException.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int[] GetAllFrequencies(FrequencyRange range)
 		{
 			return _ranges[range];
@@ -75,26 +71,22 @@ namespace Taltavex.Audiometer.Common
 		/// Filters the Full list by the output's limits. For example, Bone gives 250 up to 8000,
 		/// and AirHighFrequency gives the whole list from 125 to 20000.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int[] GetAllFrequencies(OutputType output)
 		{
 			OutputType output2 = output;
 			return _ranges[FrequencyRange.Full].Where((int r) => r >= GetMinimum(output2) && r <= GetMaximum(output2)).ToArray();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int GetMinimum(FrequencyRange range)
 		{
 			return GetAllFrequencies(range).Min();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int GetMaximum(FrequencyRange range)
 		{
 			return GetAllFrequencies(range).Max();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int GetMinimum(OutputType output)
 		{
 			switch (output)
@@ -114,7 +106,6 @@ namespace Taltavex.Audiometer.Common
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int GetMaximum(OutputType output)
 		{
 			switch (output)
@@ -134,7 +125,6 @@ namespace Taltavex.Audiometer.Common
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static FrequencyRange GetDefaultRange(OutputType output)
 		{
 			return output switch
@@ -149,7 +139,6 @@ namespace Taltavex.Audiometer.Common
 		/// gives log2 of about 2.58, so false, and 1000/125 = 8 gives 3, so true. Values under 125
 		/// give log2(0), which is negative infinity.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool IsOctaveFrequency(int frequency)
 		{
 			double num = Math.Log(frequency / 125, 2.0);

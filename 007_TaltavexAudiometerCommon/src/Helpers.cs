@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Taltavex.Audiometer.Common
 {
@@ -10,7 +9,6 @@ namespace Taltavex.Audiometer.Common
 		/// Enumerates the input twice, so a single-pass or lazy source may give different counts.
 		/// Equality uses the default comparer.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool IsUnique<T>(IEnumerable<T> inputList)
 		{
 			return inputList.Distinct().Count() == inputList.Count();
@@ -19,7 +17,6 @@ namespace Taltavex.Audiometer.Common
 		/// <summary>
 		/// Count() walks the whole sequence when it is not a collection.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool IsNullOrEmpty<T>(IEnumerable<T> list)
 		{
 			return list == null || list.Count() == 0;

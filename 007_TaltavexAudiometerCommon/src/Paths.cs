@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
 
 namespace Taltavex.Audiometer.Common
 {
@@ -12,7 +11,6 @@ namespace Taltavex.Audiometer.Common
 		/// </summary>
 		public static string SpeechTestsDirectory
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "SpeechTests");
@@ -24,7 +22,6 @@ namespace Taltavex.Audiometer.Common
 		/// </summary>
 		public static string RacoonLicensePath
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return Path.Combine(RacoonDataPath, "license.lic");
@@ -33,7 +30,6 @@ namespace Taltavex.Audiometer.Common
 
 		public static string RacoonDataPath
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Racoon");

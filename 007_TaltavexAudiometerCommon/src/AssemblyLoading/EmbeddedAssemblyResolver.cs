@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System;
 using System.Collections;
 using System.IO;
@@ -27,14 +26,12 @@ namespace AssemblyLoading
         /// </summary>
         private static bool registered;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public EmbeddedAssemblyResolver()
         {
             AppDomain appDomain = AppDomain.CurrentDomain;
             appDomain.AssemblyResolve += OnAssemblyResolve;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void Register()
         {
             // Not synchronized, so two threads calling at the same time could both register.
@@ -49,7 +46,6 @@ namespace AssemblyLoading
             return;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private Assembly OnAssemblyResolve(object source, ResolveEventArgs e)
         {
             // Keyed by short assembly name.
@@ -121,7 +117,6 @@ namespace AssemblyLoading
             return requestedAssembly;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetShortName(string assemblyName)
         {
             string text = assemblyName.Trim();

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Data;
 
@@ -12,7 +11,6 @@ namespace Taltavex.Audiometer.Common.Converters
 	/// </summary>
 	public class EnumToGridLength : IValueConverter
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object Convert(object value, Type targetType, object parameter, CultureInfo cultureInfo)
 		{
 			// A null value or null parameter throws NullReferenceException. The comparison is
@@ -34,7 +32,6 @@ namespace Taltavex.Audiometer.Common.Converters
 		/// <summary>
 		/// Binding is one-way only, so ConvertBack returns null.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo cultureInfo)
 		{
 			return null;

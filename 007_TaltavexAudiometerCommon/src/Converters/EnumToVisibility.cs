@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Data;
 
@@ -12,7 +11,6 @@ namespace Taltavex.Audiometer.Common.Converters
 	/// </summary>
 	public class EnumToVisibility : IValueConverter
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object Convert(object value, Type targetType, object parameter, CultureInfo cultureInfo)
 		{
 			// A null value or null parameter throws. Matching is case-sensitive against each
@@ -31,7 +29,6 @@ namespace Taltavex.Audiometer.Common.Converters
 			return Visibility.Collapsed;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo cultureInfo)
 		{
 			return null;

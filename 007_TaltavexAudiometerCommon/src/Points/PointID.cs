@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 
 namespace Taltavex.Audiometer.Common.Points
@@ -17,12 +16,10 @@ namespace Taltavex.Audiometer.Common.Points
 
 		public Curves.CurveID CurveID
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _curveID;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_curveID = value;

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System;
 using MetadataSupport;
 namespace RuntimeSupport
@@ -10,7 +9,6 @@ namespace RuntimeSupport
     {
         private static bool initialized;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void Initialize()
         {
             return;
@@ -27,14 +25,12 @@ namespace MetadataSupport
         /// </summary>
         internal static ModuleHandle moduleHandle = typeof(MetadataTokenResolver).Assembly.GetModules()[0].ModuleHandle;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static RuntimeTypeHandle ResolveTypeHandle(int token)
         {
             // Token must be a type token defined in that module, otherwise the runtime throws.
             return moduleHandle.GetRuntimeTypeHandleFromMetadataToken(token);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static RuntimeFieldHandle ResolveFieldHandle(int token)
         {
             return moduleHandle.GetRuntimeFieldHandleFromMetadataToken(token);
