@@ -13,12 +13,11 @@ namespace Taltavex.Audiometer.Common
 	{
 		public static ChannelTarget ToChannelTarget(ChannelSide side)
 		{
-			ChannelSide channelSide = side;
-			if (channelSide == ChannelSide.Left)
+			if (side == ChannelSide.Left)
 			{
 				return ChannelTarget.Left;
 			}
-			if (channelSide == ChannelSide.Right)
+			if (side == ChannelSide.Right)
 			{
 				return ChannelTarget.Right;
 			}
@@ -27,12 +26,11 @@ namespace Taltavex.Audiometer.Common
 
 		public static ChannelTarget ToChannelTarget(ChannelPriority priority)
 		{
-			ChannelPriority channelPriority = priority;
-			if (channelPriority == ChannelPriority.Primary)
+			if (priority == ChannelPriority.Primary)
 			{
 				return ChannelTarget.Primary;
 			}
-			if (channelPriority == ChannelPriority.Secondary)
+			if (priority == ChannelPriority.Secondary)
 			{
 				return ChannelTarget.Secondary;
 			}
@@ -44,12 +42,11 @@ namespace Taltavex.Audiometer.Common
 		/// </summary>
 		public static ChannelSide ToChannelSide(this Ear ear)
 		{
-			Ear ear2 = ear;
-			if (ear2 == Ear.Left)
+			if (ear == Ear.Left)
 			{
 				return ChannelSide.Left;
 			}
-			if (ear2 == Ear.Right)
+			if (ear == Ear.Right)
 			{
 				return ChannelSide.Right;
 			}
@@ -58,12 +55,11 @@ namespace Taltavex.Audiometer.Common
 
 		public static Ear ToEar(this ChannelSide side)
 		{
-			ChannelSide channelSide = side;
-			if (channelSide == ChannelSide.Left)
+			if (side == ChannelSide.Left)
 			{
 				return Ear.Left;
 			}
-			if (channelSide == ChannelSide.Right)
+			if (side == ChannelSide.Right)
 			{
 				return Ear.Right;
 			}
@@ -72,12 +68,11 @@ namespace Taltavex.Audiometer.Common
 
 		public static ChannelSide ToOpposite(ChannelSide side)
 		{
-			ChannelSide channelSide = side;
-			if (channelSide == ChannelSide.Left)
+			if (side == ChannelSide.Left)
 			{
 				return ChannelSide.Right;
 			}
-			if (channelSide == ChannelSide.Right)
+			if (side == ChannelSide.Right)
 			{
 				return ChannelSide.Left;
 			}
@@ -89,8 +84,7 @@ namespace Taltavex.Audiometer.Common
 		/// </summary>
 		public static Ear ToOpposite(this Ear ear)
 		{
-			Ear ear2 = ear;
-			switch (ear2)
+			switch (ear)
 			{
 			case Ear.Left:
 				return Ear.Right;
@@ -105,12 +99,11 @@ namespace Taltavex.Audiometer.Common
 
 		public static StimulusAudioChannel ToAudioChannel(ChannelSide side)
 		{
-			ChannelSide channelSide = side;
-			if (channelSide == ChannelSide.Left)
+			if (side == ChannelSide.Left)
 			{
 				return StimulusAudioChannel.Left;
 			}
-			if (channelSide == ChannelSide.Right)
+			if (side == ChannelSide.Right)
 			{
 				return StimulusAudioChannel.Right;
 			}
@@ -123,8 +116,7 @@ namespace Taltavex.Audiometer.Common
 		/// </summary>
 		public static Conduction ToConduction(this OutputType output)
 		{
-			OutputType outputType = output;
-			switch (outputType)
+			switch (output)
 			{
 			case OutputType.AirHeadphones:
 			case OutputType.AirHighFrequency:
@@ -144,8 +136,7 @@ namespace Taltavex.Audiometer.Common
 		/// </summary>
 		public static StimulusLogicalOutputType ToLogicalOutput(OutputType output)
 		{
-			OutputType outputType = output;
-			switch (outputType)
+			switch (output)
 			{
 			case OutputType.AirHeadphones:
 				return StimulusLogicalOutputType.AirHeadphones;
@@ -156,7 +147,7 @@ namespace Taltavex.Audiometer.Common
 			case OutputType.Bone:
 				return StimulusLogicalOutputType.Bone;
 			default:
-				if (outputType != OutputType.FreeField)
+				if (output != OutputType.FreeField)
 				{
 					throw new InvalidOperationException("Unsupported output type.");
 				}

@@ -73,8 +73,7 @@ namespace Taltavex.Audiometer.Common
 		/// </summary>
 		public static int[] GetAllFrequencies(OutputType output)
 		{
-			OutputType output2 = output;
-			return _ranges[FrequencyRange.Full].Where((int r) => r >= GetMinimum(output2) && r <= GetMaximum(output2)).ToArray();
+			return _ranges[FrequencyRange.Full].Where((int r) => r >= GetMinimum(output) && r <= GetMaximum(output)).ToArray();
 		}
 
 		public static int GetMinimum(FrequencyRange range)

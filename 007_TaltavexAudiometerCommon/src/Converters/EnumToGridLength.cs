@@ -15,13 +15,10 @@ namespace Taltavex.Audiometer.Common.Converters
 		{
 			// A null value or null parameter throws NullReferenceException. The comparison is
 			// exact and case-sensitive, and only the parameter's entries are trimmed.
-			string text = value.ToString();
-			string obj = parameter.ToString();
-			char[] separator = new char[1] { ',' };
-			string[] array = obj.Split(separator);
-			foreach (string text2 in array)
+			string valueName = value.ToString();
+			foreach (string name in parameter.ToString().Split(','))
 			{
-				if (text == text2.Trim())
+				if (valueName == name.Trim())
 				{
 					return new GridLength(1.0, GridUnitType.Star);
 				}

@@ -15,13 +15,10 @@ namespace Taltavex.Audiometer.Common.Converters
 		{
 			// A null value or null parameter throws. Matching is case-sensitive against each
 			// trimmed entry.
-			string text = value.ToString();
-			string obj = parameter.ToString();
-			char[] separator = new char[1] { ',' };
-			string[] array = obj.Split(separator);
-			foreach (string text2 in array)
+			string valueName = value.ToString();
+			foreach (string name in parameter.ToString().Split(','))
 			{
-				if (text == text2.Trim())
+				if (valueName == name.Trim())
 				{
 					return Visibility.Visible;
 				}
