@@ -1,7 +1,5 @@
 using System;
 using Taltavex.Audio.DataTypes;
-using StimulusAudioChannel = Taltavex.Audio.DataTypes.AudioChannel;
-using StimulusLogicalOutputType = Taltavex.Audio.DataTypes.LogicalOutputType;
 
 namespace Taltavex.Audiometer.Common
 {
@@ -97,15 +95,15 @@ namespace Taltavex.Audiometer.Common
 			}
 		}
 
-		public static StimulusAudioChannel ToAudioChannel(ChannelSide side)
+		public static AudioChannel ToAudioChannel(ChannelSide side)
 		{
 			if (side == ChannelSide.Left)
 			{
-				return StimulusAudioChannel.Left;
+				return AudioChannel.Left;
 			}
 			if (side == ChannelSide.Right)
 			{
-				return StimulusAudioChannel.Right;
+				return AudioChannel.Right;
 			}
 			throw new InvalidOperationException("Unsupported channel side.");
 		}
@@ -134,24 +132,24 @@ namespace Taltavex.Audiometer.Common
 		/// <summary>
 		/// FreeField is handled in the default branch. Any other value there throws.
 		/// </summary>
-		public static StimulusLogicalOutputType ToLogicalOutput(OutputType output)
+		public static LogicalOutputType ToLogicalOutput(OutputType output)
 		{
 			switch (output)
 			{
 			case OutputType.AirHeadphones:
-				return StimulusLogicalOutputType.AirHeadphones;
+				return LogicalOutputType.AirHeadphones;
 			case OutputType.AirHighFrequency:
-				return StimulusLogicalOutputType.AirHighFrequency;
+				return LogicalOutputType.AirHighFrequency;
 			case OutputType.AirInsert:
-				return StimulusLogicalOutputType.AirInsert;
+				return LogicalOutputType.AirInsert;
 			case OutputType.Bone:
-				return StimulusLogicalOutputType.Bone;
+				return LogicalOutputType.Bone;
 			default:
 				if (output != OutputType.FreeField)
 				{
 					throw new InvalidOperationException("Unsupported output type.");
 				}
-				return StimulusLogicalOutputType.FreeField;
+				return LogicalOutputType.FreeField;
 			}
 		}
 	}
