@@ -61,13 +61,13 @@ namespace AssemblyLoading
                 try
                 {
                     RSACryptoServiceProvider.UseMachineKeyStore = true;
-                    MD5 mD5 = new MD5CryptoServiceProvider();
+                    MD5 md5 = new MD5CryptoServiceProvider();
 
                     // The resource name is the prefix plus the Base64 MD5 of the UTF-16 short
                     // name, so version, culture and key never affect the lookup.
-                    byte[] hash = Encoding.Unicode.GetBytes(GetShortName(e.Name.Trim()));
-                    var str = Convert.ToBase64String(mD5.ComputeHash(hash));
-                    Stream manifestResourceStream = typeof(MetadataTokenResolver).Assembly.GetManifestResourceStream("aT0m067Nf" + str);
+                    byte[] nameBytes = Encoding.Unicode.GetBytes(GetShortName(e.Name.Trim()));
+                    var nameHash = Convert.ToBase64String(md5.ComputeHash(nameBytes));
+                    Stream manifestResourceStream = typeof(MetadataTokenResolver).Assembly.GetManifestResourceStream("aT0m067Nf" + nameHash);
                     // A missing resource leaves the cache unchanged and the handler returns null,
                     // letting normal probing fail as usual.
                     if (manifestResourceStream != null)
@@ -79,10 +79,10 @@ namespace AssemblyLoading
                             binaryReader.BaseStream.Position = 0L;
                             // Reads the whole stream in one call; a short read would leave
                             // trailing zero bytes in the image.
-                            byte[] array = new byte[manifestResourceStream.Length];
-                            binaryReader.Read(array, 0, array.Length);
+                            byte[] assemblyBytes = new byte[manifestResourceStream.Length];
+                            binaryReader.Read(assemblyBytes, 0, assemblyBytes.Length);
                             binaryReader.Close();
-                            Assembly assembly = Assembly.Load(array);
+                            Assembly assembly = Assembly.Load(assemblyBytes);
                             // Keyed by the loaded assembly's own name; if it differs from the
                             // requested name the request still resolves to null.
                             loadedAssemblies.Add(GetShortName(assembly.FullName.Trim()), assembly);
@@ -97,16 +97,16 @@ namespace AssemblyLoading
                 }
             }
 
-            string text = "";
-            string text2 = "";
+            string requestedName = "";
+            string shortName = "";
             Assembly requestedAssembly = null;
             try
             {
-                text = e.Name.Trim();
-                text2 = GetShortName(text);
-                if (loadedAssemblies[text2] != null)
+                requestedName = e.Name.Trim();
+                shortName = GetShortName(requestedName);
+                if (loadedAssemblies[shortName] != null)
                 {
-                    requestedAssembly = (Assembly)loadedAssemblies[text2];
+                    requestedAssembly = (Assembly)loadedAssemblies[shortName];
                 }
             }
             catch
@@ -119,14 +119,14 @@ namespace AssemblyLoading
 
         private string GetShortName(string assemblyName)
         {
-            string text = assemblyName.Trim();
-            int num = text.IndexOf(',');
-            if (num >= 0)
+            string shortName = assemblyName.Trim();
+            int commaIndex = shortName.IndexOf(',');
+            if (commaIndex >= 0)
             {
-                text = text.Substring(0, num);
+                shortName = shortName.Substring(0, commaIndex);
             }
 
-            return text;
+            return shortName;
         }
     }
 }
