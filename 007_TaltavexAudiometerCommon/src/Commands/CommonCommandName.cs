@@ -97,9 +97,6 @@ namespace Taltavex.Audiometer.Common.Commands
         ToggleChannel,
         OpenDevice,
         CloseDevice,
-        /// <summary>
-        /// These names are used as they stand.
-        /// </summary>
         AGH_NotepadOpen,
         AGH_OptionsDialog,
         AGH_PatientDialog,
