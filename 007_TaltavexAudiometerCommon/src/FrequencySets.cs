@@ -15,7 +15,7 @@ namespace Taltavex.Audiometer.Common
 		static FrequencySets()
 		{
 			_ranges = new SortedList<FrequencyRange, int[]>();
-			int[] array = new int[19]
+			int[] frequencies = new int[19]
 			{
 				125,
 				250,
@@ -37,12 +37,12 @@ namespace Taltavex.Audiometer.Common
 				18000,
 				20000
 			};
-			_ranges[FrequencyRange.Full] = array;
+			_ranges[FrequencyRange.Full] = frequencies;
 			// 8000 belongs to both Standard and High, so the two ranges overlap at that point.
-			_ranges[FrequencyRange.Standard] = (from f in array
+			_ranges[FrequencyRange.Standard] = (from f in frequencies
 				where f <= 8000
 				select f).ToArray();
-			_ranges[FrequencyRange.High] = (from f in array
+			_ranges[FrequencyRange.High] = (from f in frequencies
 				where f >= 8000
 				select f).ToArray();
 		}
