@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using System.ComponentModel;
-using System.Windows.Media.Animation;
 
 namespace Taltavex.Graphs.Symbols
 {
