@@ -148,15 +148,10 @@ namespace Taltavex.Graphs.Symbols
 		/// </summary>
 		public static Canvas CreateSymbol(GraphSymbolID symbol, Color color, bool centered, double scale = 0.75)
 		{
-			Canvas canvas;
-			bool flipVertically;
-			bool flipHorizontally;
-			bool fill;
-
-			canvas = null;
-			flipVertically = false;
-			flipHorizontally = false;
-			fill = false;
+			Canvas canvas = null;
+			bool flipVertically = false;
+			bool flipHorizontally = false;
+			bool fill = false;
 			// Several IDs reuse one resource and differ only in flip flags or fill. Only the
 			// filled variants set fill, so outline symbols get the color on Stroke alone.
 			switch (symbol)
