@@ -1,8 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
 using Taltavex.Audio.DataTypes;
-using StimulusAudioChannel = Taltavex.Audio.DataTypes.AudioChannel;
-using StimulusLogicalOutputType = Taltavex.Audio.DataTypes.LogicalOutputType;
 
 namespace Taltavex.Audiometer.Common
 {
@@ -12,30 +9,26 @@ namespace Taltavex.Audiometer.Common
 	/// </summary>
 	public static class EnumConversions
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ChannelTarget ToChannelTarget(ChannelSide side)
 		{
-			ChannelSide channelSide = side;
-			if (channelSide == ChannelSide.Left)
+			if (side == ChannelSide.Left)
 			{
 				return ChannelTarget.Left;
 			}
-			if (channelSide == ChannelSide.Right)
+			if (side == ChannelSide.Right)
 			{
 				return ChannelTarget.Right;
 			}
 			throw new InvalidOperationException("Unsupported channel side.");
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ChannelTarget ToChannelTarget(ChannelPriority priority)
 		{
-			ChannelPriority channelPriority = priority;
-			if (channelPriority == ChannelPriority.Primary)
+			if (priority == ChannelPriority.Primary)
 			{
 				return ChannelTarget.Primary;
 			}
-			if (channelPriority == ChannelPriority.Secondary)
+			if (priority == ChannelPriority.Secondary)
 			{
 				return ChannelTarget.Secondary;
 			}
@@ -45,45 +38,39 @@ namespace Taltavex.Audiometer.Common
 		/// <summary>
 		/// Binaural has no single channel side, so it throws here.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ChannelSide ToChannelSide(this Ear ear)
 		{
-			Ear ear2 = ear;
-			if (ear2 == Ear.Left)
+			if (ear == Ear.Left)
 			{
 				return ChannelSide.Left;
 			}
-			if (ear2 == Ear.Right)
+			if (ear == Ear.Right)
 			{
 				return ChannelSide.Right;
 			}
 			throw new InvalidOperationException("Unsupported ear.");
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Ear ToEar(this ChannelSide side)
 		{
-			ChannelSide channelSide = side;
-			if (channelSide == ChannelSide.Left)
+			if (side == ChannelSide.Left)
 			{
 				return Ear.Left;
 			}
-			if (channelSide == ChannelSide.Right)
+			if (side == ChannelSide.Right)
 			{
 				return Ear.Right;
 			}
 			throw new InvalidOperationException("Unsupported channel side.");
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ChannelSide ToOpposite(ChannelSide side)
 		{
-			ChannelSide channelSide = side;
-			if (channelSide == ChannelSide.Left)
+			if (side == ChannelSide.Left)
 			{
 				return ChannelSide.Right;
 			}
-			if (channelSide == ChannelSide.Right)
+			if (side == ChannelSide.Right)
 			{
 				return ChannelSide.Left;
 			}
@@ -93,11 +80,9 @@ namespace Taltavex.Audiometer.Common
 		/// <summary>
 		/// Binaural maps to itself, unlike the other conversions, which accept only Left and Right.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Ear ToOpposite(this Ear ear)
 		{
-			Ear ear2 = ear;
-			switch (ear2)
+			switch (ear)
 			{
 			case Ear.Left:
 				return Ear.Right;
@@ -110,17 +95,15 @@ namespace Taltavex.Audiometer.Common
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static StimulusAudioChannel ToAudioChannel(ChannelSide side)
+		public static AudioChannel ToAudioChannel(ChannelSide side)
 		{
-			ChannelSide channelSide = side;
-			if (channelSide == ChannelSide.Left)
+			if (side == ChannelSide.Left)
 			{
-				return StimulusAudioChannel.Left;
+				return AudioChannel.Left;
 			}
-			if (channelSide == ChannelSide.Right)
+			if (side == ChannelSide.Right)
 			{
-				return StimulusAudioChannel.Right;
+				return AudioChannel.Right;
 			}
 			throw new InvalidOperationException("Unsupported channel side.");
 		}
@@ -129,11 +112,9 @@ namespace Taltavex.Audiometer.Common
 		/// All three air outputs collapse into a single Air conduction, so this mapping cannot be
 		/// reversed.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Conduction ToConduction(this OutputType output)
 		{
-			OutputType outputType = output;
-			switch (outputType)
+			switch (output)
 			{
 			case OutputType.AirHeadphones:
 			case OutputType.AirHighFrequency:
@@ -151,26 +132,24 @@ namespace Taltavex.Audiometer.Common
 		/// <summary>
 		/// FreeField is handled in the default branch. Any other value there throws.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static StimulusLogicalOutputType ToLogicalOutput(OutputType output)
+		public static LogicalOutputType ToLogicalOutput(OutputType output)
 		{
-			OutputType outputType = output;
-			switch (outputType)
+			switch (output)
 			{
 			case OutputType.AirHeadphones:
-				return StimulusLogicalOutputType.AirHeadphones;
+				return LogicalOutputType.AirHeadphones;
 			case OutputType.AirHighFrequency:
-				return StimulusLogicalOutputType.AirHighFrequency;
+				return LogicalOutputType.AirHighFrequency;
 			case OutputType.AirInsert:
-				return StimulusLogicalOutputType.AirInsert;
+				return LogicalOutputType.AirInsert;
 			case OutputType.Bone:
-				return StimulusLogicalOutputType.Bone;
+				return LogicalOutputType.Bone;
 			default:
-				if (outputType != OutputType.FreeField)
+				if (output != OutputType.FreeField)
 				{
 					throw new InvalidOperationException("Unsupported output type.");
 				}
-				return StimulusLogicalOutputType.FreeField;
+				return LogicalOutputType.FreeField;
 			}
 		}
 	}

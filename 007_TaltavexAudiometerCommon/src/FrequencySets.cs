@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Taltavex.Audiometer.Common
 {
@@ -13,11 +12,10 @@ namespace Taltavex.Audiometer.Common
 		/// </summary>
 		private static readonly SortedList<FrequencyRange, int[]> _ranges;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		static FrequencySets()
 		{
 			_ranges = new SortedList<FrequencyRange, int[]>();
-			int[] array = new int[19]
+			int[] frequencies = new int[19]
 			{
 				125,
 				250,
@@ -39,12 +37,12 @@ namespace Taltavex.Audiometer.Common
 				18000,
 				20000
 			};
-			_ranges[FrequencyRange.Full] = array;
+			_ranges[FrequencyRange.Full] = frequencies;
 			// 8000 belongs to both Standard and High, so the two ranges overlap at that point.
-			_ranges[FrequencyRange.Standard] = (from f in array
+			_ranges[FrequencyRange.Standard] = (from f in frequencies
 				where f <= 8000
 				select f).ToArray();
-			_ranges[FrequencyRange.High] = (from f in array
+			_ranges[FrequencyRange.High] = (from f in frequencies
 				where f >= 8000
 				select f).ToArray();
 		}
@@ -52,7 +50,6 @@ namespace Taltavex.Audiometer.Common
 		/// <summary>
 		/// 11200 is the first value in the list above 8000 that is not a shared boundary.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int GetDefaultFrequency(OutputType output)
 		{
 			if (output == OutputType.AirHighFrequency)
@@ -65,7 +62,6 @@ namespace Taltavex.Audiometer.Common
 		/// <summary>
 		/// A range missing from _ranges throws KeyNotFoundException.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int[] GetAllFrequencies(FrequencyRange range)
 		{
 			return _ranges[range];
@@ -75,26 +71,21 @@ namespace Taltavex.Audiometer.Common
 		/// Filters the Full list by the output's limits. For example, Bone gives 250 up to 8000,
 		/// and AirHighFrequency gives the whole list from 125 to 20000.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int[] GetAllFrequencies(OutputType output)
 		{
-			OutputType output2 = output;
-			return _ranges[FrequencyRange.Full].Where((int r) => r >= GetMinimum(output2) && r <= GetMaximum(output2)).ToArray();
+			return _ranges[FrequencyRange.Full].Where((int r) => r >= GetMinimum(output) && r <= GetMaximum(output)).ToArray();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int GetMinimum(FrequencyRange range)
 		{
 			return GetAllFrequencies(range).Min();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int GetMaximum(FrequencyRange range)
 		{
 			return GetAllFrequencies(range).Max();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int GetMinimum(OutputType output)
 		{
 			switch (output)
@@ -114,7 +105,6 @@ namespace Taltavex.Audiometer.Common
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int GetMaximum(OutputType output)
 		{
 			switch (output)
@@ -134,7 +124,6 @@ namespace Taltavex.Audiometer.Common
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static FrequencyRange GetDefaultRange(OutputType output)
 		{
 			return output switch
@@ -149,7 +138,6 @@ namespace Taltavex.Audiometer.Common
 		/// gives log2 of about 2.58, so false, and 1000/125 = 8 gives 3, so true. Values under 125
 		/// give log2(0), which is negative infinity.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool IsOctaveFrequency(int frequency)
 		{
 			double num = Math.Log(frequency / 125, 2.0);

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Data;
 
@@ -12,18 +11,14 @@ namespace Taltavex.Audiometer.Common.Converters
 	/// </summary>
 	public class EnumToGridLength : IValueConverter
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object Convert(object value, Type targetType, object parameter, CultureInfo cultureInfo)
 		{
 			// A null value or null parameter throws NullReferenceException. The comparison is
 			// exact and case-sensitive, and only the parameter's entries are trimmed.
-			string text = value.ToString();
-			string obj = parameter.ToString();
-			char[] separator = new char[1] { ',' };
-			string[] array = obj.Split(separator);
-			foreach (string text2 in array)
+			string valueName = value.ToString();
+			foreach (string name in parameter.ToString().Split(','))
 			{
-				if (text == text2.Trim())
+				if (valueName == name.Trim())
 				{
 					return new GridLength(1.0, GridUnitType.Star);
 				}
@@ -34,7 +29,6 @@ namespace Taltavex.Audiometer.Common.Converters
 		/// <summary>
 		/// Binding is one-way only, so ConvertBack returns null.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo cultureInfo)
 		{
 			return null;

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Data;
 
@@ -12,18 +11,14 @@ namespace Taltavex.Audiometer.Common.Converters
 	/// </summary>
 	public class EnumToVisibility : IValueConverter
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object Convert(object value, Type targetType, object parameter, CultureInfo cultureInfo)
 		{
 			// A null value or null parameter throws. Matching is case-sensitive against each
 			// trimmed entry.
-			string text = value.ToString();
-			string obj = parameter.ToString();
-			char[] separator = new char[1] { ',' };
-			string[] array = obj.Split(separator);
-			foreach (string text2 in array)
+			string valueName = value.ToString();
+			foreach (string name in parameter.ToString().Split(','))
 			{
-				if (text == text2.Trim())
+				if (valueName == name.Trim())
 				{
 					return Visibility.Visible;
 				}
@@ -31,7 +26,6 @@ namespace Taltavex.Audiometer.Common.Converters
 			return Visibility.Collapsed;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo cultureInfo)
 		{
 			return null;
