@@ -4,7 +4,6 @@ using Taltavex.Racoon.Data.Services.Interfaces;
 using Taltavex.Racoon.Common;
 using Taltavex.Racoon.Domain.Model;
 using Devart.Data.PostgreSql;
-using System.Runtime.CompilerServices;
 using Devart.Data.SQLite;
 
 namespace Taltavex.Racoon.Data.Helpers
@@ -33,7 +32,6 @@ namespace Taltavex.Racoon.Data.Helpers
         const string EntityProviderSQLite = @"Devart.Data.SQLite";
         const string EntityContainerSQLite = @"RacoonEntitiesSQLite";
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static string GetEntityProvider(DatabaseType databaseType)
         {
             switch (databaseType)
@@ -47,7 +45,6 @@ namespace Taltavex.Racoon.Data.Helpers
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static string GetEntityMetadata(DatabaseType databaseType)
         {
             switch (databaseType)
@@ -61,7 +58,6 @@ namespace Taltavex.Racoon.Data.Helpers
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static string GetEntityContainer(DatabaseType databaseType)
         {
             switch (databaseType)
@@ -75,7 +71,6 @@ namespace Taltavex.Racoon.Data.Helpers
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static RacoonEntities GetContext(ConnectionData connectionData)
         {
             // The container name is passed separately so the context resolves entity sets against
@@ -83,7 +78,6 @@ namespace Taltavex.Racoon.Data.Helpers
             return new RacoonEntities(BuildEntityConnectionString(connectionData), GetEntityContainer(connectionData.DatabaseType));
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string BuildEntityConnectionString(ConnectionData data)
         {
             EntityConnectionStringBuilder connectionString = new EntityConnectionStringBuilder();
@@ -97,7 +91,6 @@ namespace Taltavex.Racoon.Data.Helpers
             return connectionString.ToString();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string BuildProviderConnectionString(ConnectionData data)
         {
             // The connection objects are used only as builders to produce the provider string;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using Taltavex.Racoon.Data.State.Interfaces;
 using Taltavex.Racoon.Data.Services.Interfaces;
 using Taltavex.Racoon.Data.Repository.Interfaces;
@@ -39,7 +38,6 @@ namespace Taltavex.Racoon.Data.Repository.Implementation
         /// <param name="patient">Пациент</param>
         /// <param name="dataFormats">Форматы действий</param>
         /// <returns>Коллекция действий</returns>
-        [MethodImpl (MethodImplOptions.NoInlining)]
         public List<RacoonAction> GetActions(Patient patient, IEnumerable<int> dataFormats)
         {
             if (patient == null) throw new ArgumentNullException(PJMdJ7TjRUjVqds7XV.IcwdvuqIKvDpXCROZM.k5jF0Q6v3n(4808));
@@ -59,7 +57,6 @@ namespace Taltavex.Racoon.Data.Repository.Implementation
         /// Метод добавления действия
         /// </summary>
         /// <param name="action">Добавляемое действие</param>
-        [MethodImpl (MethodImplOptions.NoInlining)]
         public void AddAction(RacoonAction action)
         {
             if (action == null) throw new ArgumentNullException(PJMdJ7TjRUjVqds7XV.IcwdvuqIKvDpXCROZM.k5jF0Q6v3n(4826));
@@ -94,7 +91,6 @@ namespace Taltavex.Racoon.Data.Repository.Implementation
         /// Метод обновления действия
         /// </summary>
         /// <param name="action">Обновляемое действие</param>
-        [MethodImpl (MethodImplOptions.NoInlining)]
         public void UpdateAction(RacoonAction action)
         {
             if (action == null) throw new ArgumentNullException(PJMdJ7TjRUjVqds7XV.IcwdvuqIKvDpXCROZM.k5jF0Q6v3n(4900));
@@ -117,7 +113,6 @@ namespace Taltavex.Racoon.Data.Repository.Implementation
         /// Метод удаления действия
         /// </summary>
         /// <param name="action">Удаляемое действие</param>
-        [MethodImpl (MethodImplOptions.NoInlining)]
         public void RemoveAction(RacoonAction action)
         {
             if (action == null) throw new ArgumentNullException(PJMdJ7TjRUjVqds7XV.IcwdvuqIKvDpXCROZM.k5jF0Q6v3n(4980));

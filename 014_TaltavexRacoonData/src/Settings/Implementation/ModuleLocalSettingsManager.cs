@@ -1,7 +1,6 @@
 using Taltavex.Racoon.Data.Settings.Interfaces;
 using System.IO;
 using Taltavex.Racoon.Data.Helpers;
-using System.Runtime.CompilerServices;
 
 namespace Taltavex.Racoon.Data.Settings.Implementation
 {
@@ -10,7 +9,6 @@ namespace Taltavex.Racoon.Data.Settings.Implementation
         /// <summary>
         /// Module settings are kept as one compressed file per module ID.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public byte[] GetValue(int moduleID)
         {
             string settingsPath = PathProvider.GetModuleLocalSettingsPath(moduleID);
@@ -19,7 +17,6 @@ namespace Taltavex.Racoon.Data.Settings.Implementation
             return CompressionUtils.Decompress(FileUtils.ReadBytesFromFile(settingsPath));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetValue(int moduleID, byte[] value)
         {
             string settingsPath = PathProvider.GetModuleLocalSettingsPath(moduleID);

@@ -3,7 +3,6 @@ using Taltavex.Racoon.Data.Settings.Interfaces;
 using Taltavex.Racoon.Data.Services.Interfaces;
 using Microsoft.Practices.Unity;
 using Taltavex.Racoon.Domain.Model;
-using System.Runtime.CompilerServices;
 
 namespace Taltavex.Racoon.Data.Settings.Implementation
 {
@@ -15,7 +14,6 @@ namespace Taltavex.Racoon.Data.Settings.Implementation
         [Microsoft.Practices.Unity.Dependency]
         public IConnectionProvider Connection { get; set; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetValue(CentalSettingID key)
         {
             // Key names come from ToString, so renaming an enum member orphans its stored row.
@@ -24,7 +22,6 @@ namespace Taltavex.Racoon.Data.Settings.Implementation
             return obj.Value;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetValue(CentalSettingID key, string value)
         {
             var settings = Connection.Context.CentralSettingsSet;
@@ -35,7 +32,6 @@ namespace Taltavex.Racoon.Data.Settings.Implementation
             setting.Value = value;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveSettings()
         {
             // Saves every pending change in the shared context, not only settings changes.

@@ -2,7 +2,6 @@ using System;
 using Taltavex.Racoon.Data.Validators.Interfaces;
 using Taltavex.Racoon.Common;
 using Taltavex.Racoon.Infrastructure;
-using System.Runtime.CompilerServices;
 
 namespace Taltavex.Racoon.Data.Validators.Implementation
 {
@@ -12,7 +11,6 @@ namespace Taltavex.Racoon.Data.Validators.Implementation
     /// </summary>
     class DefaultValidator : ObservableObjectBase, IDefaultValidator
     {
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnLanguageChanged()
 		{
 			// ValidatorName is translated, so it must be re-raised when the language changes.
@@ -21,36 +19,30 @@ namespace Taltavex.Racoon.Data.Validators.Implementation
 
         public string NumberName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return null; }
         }
 
         public string ValidatorName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return Translation["Default"]; }
         }
 
         public ValidatorID ValidatorID
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return ValidatorID.Default; }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsValid(string value)
         {
             // Every value passes, including null and empty strings.
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime? GetDateOfBirth(string value)
         {
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Sex? GetSex(string value)
         {
             return null;

@@ -4,7 +4,6 @@ using System.Linq;
 using Taltavex.Racoon.Infrastructure;
 using Taltavex.Racoon.Data.Validators.Interfaces;
 using Microsoft.Practices.Unity;
-using System.Runtime.CompilerServices;
 using Taltavex.Racoon.Data.Settings.Interfaces;
 
 namespace Taltavex.Racoon.Data.Validators.Implementation
@@ -19,7 +18,6 @@ namespace Taltavex.Racoon.Data.Validators.Implementation
 		[Microsoft.Practices.Unity.Dependency]
 		public IRacoonLocalSettingsManager LocalSettings { get; set; }
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ValidatorProvider(IPESELValidator peselValidator, IDefaultValidator defaultValidator)
 		{
 			_validators = new List<IValidator>();
@@ -29,7 +27,6 @@ namespace Taltavex.Racoon.Data.Validators.Implementation
 
 		public IValidator Current
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				// A missing setting falls back to the PESEL validator. A stored name that is not a
@@ -40,7 +37,6 @@ namespace Taltavex.Racoon.Data.Validators.Implementation
 				else { vid = (ValidatorID)Enum.Parse(typeof(ValidatorID), id); }
 				return GetValidator(vid);
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				// The setter writes and saves at once, so the choice persists before listeners
@@ -53,11 +49,9 @@ namespace Taltavex.Racoon.Data.Validators.Implementation
 
 		public List<IValidator> AllValidators
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get { return _validators; }
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IValidator GetValidator(ValidatorID id)
 		{
 			// First throws if no registered validator has this ID; with duplicates the earlier
@@ -65,7 +59,6 @@ namespace Taltavex.Racoon.Data.Validators.Implementation
 			return AllValidators.Where(v => v.ValidatorID == id).First();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		ValidatorID GetDefaultValidatorID()
 		{
 			return ValidatorID.PESEL;
