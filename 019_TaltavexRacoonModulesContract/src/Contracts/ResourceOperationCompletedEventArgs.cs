@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 
 namespace Taltavex.Racoon.Modules.Contract.Contracts {
@@ -6,7 +7,7 @@ namespace Taltavex.Racoon.Modules.Contract.Contracts {
     /// when the operation started.
     /// </summary>
     public sealed class ResourceOperationCompletedEventArgs : AsyncCompletedEventArgs {
-        public ResourceOperationCompletedEventArgs(System.Guid taskId, IResourceRecordContract resourceRecordContract, int resourceId)
+        public ResourceOperationCompletedEventArgs(Guid taskId, IResourceRecordContract resourceRecordContract, int resourceId)
             : base(null, false, taskId) {
             ResourceRecordContract = resourceRecordContract;
             ResourceID = resourceId;
@@ -14,7 +15,7 @@ namespace Taltavex.Racoon.Modules.Contract.Contracts {
         /// <summary>
         /// Failure form: the record stays null and ResourceID stays 0.
         /// </summary>
-        public ResourceOperationCompletedEventArgs(System.Guid taskId, System.Exception error)
+        public ResourceOperationCompletedEventArgs(Guid taskId, Exception error)
             : base(error, false, taskId) {
         }
         public IResourceRecordContract ResourceRecordContract { get; private set; }
