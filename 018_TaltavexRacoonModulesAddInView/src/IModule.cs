@@ -5,7 +5,7 @@ using System.Windows;
 namespace Taltavex.Racoon.Modules.AddInView
 {
 	/// <summary>
-	/// Host-side view of the module; its members mirror IRacoonModule except that the preview
+	/// Add-in side view of the module; its members mirror IRacoonModule except that the preview
 	/// control is a FrameworkElement rather than a native handle contract.
 	/// </summary>
 	[AddInBase]
