@@ -12,7 +12,7 @@ namespace Taltavex.Racoon.Modules.AddInView.Contracts
 		/// </summary>
 		/// <param name="data">Session data.</param>
 		/// <param name="type">Data type.</param>
-		void SaveSessionData(byte[] data, Contracts.IDataType type);
+		void SaveSessionData(byte[] data, IDataType type);
 
 		/// <summary>
 		/// Saves user-specific data.
@@ -46,7 +46,7 @@ namespace Taltavex.Racoon.Modules.AddInView.Contracts
 		/// <summary>
 		/// Saves a resource asynchronously.
 		/// </summary>
-		Guid SaveResourceAsync(Contracts.IResourceRecord resource);
+		Guid SaveResourceAsync(IResourceRecord resource);
 
 		/// <summary>
 		/// Marks a resource as deleted.

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Taltavex.Racoon.Modules.AddInView.Contracts;
 
 namespace Taltavex.Racoon.Modules.AddInView.Contracts
 {
@@ -11,7 +10,7 @@ namespace Taltavex.Racoon.Modules.AddInView.Contracts
 	public sealed class ResourceOperationCompletedEventArgs : AsyncCompletedEventArgs
 	{
 		public ResourceOperationCompletedEventArgs(Guid taskId, IResourceRecord resourceRecord, int resourceId)
-			: base((Exception)null, false, taskId)
+			: base(null, false, taskId)
 		{
 			this.ResourceRecord = resourceRecord;
 			this.ResourceID = resourceId;
