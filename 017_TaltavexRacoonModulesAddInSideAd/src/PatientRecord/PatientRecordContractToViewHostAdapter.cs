@@ -2,7 +2,6 @@ using Taltavex.Racoon.Modules.Contract.Contracts;
 using System.AddIn.Pipeline;
 using System;
 using System.AddIn.Contract;
-using System.AddIn.Pipeline;
 
 namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.PatientRecord
 {

@@ -1,7 +1,6 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
 using System.AddIn.Pipeline;
 using System.AddIn.Contract;
-using System.AddIn.Pipeline;
 
 namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.UserRecord
 {
