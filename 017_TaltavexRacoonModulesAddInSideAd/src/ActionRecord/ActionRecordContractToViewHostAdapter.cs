@@ -1,4 +1,5 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 using System.AddIn.Pipeline;
 using System;
 using System.AddIn.Contract;
@@ -10,12 +11,12 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.ActionRecord
 	/// Presents an action record that arrives as a contract as a plug-in view. Reads are passed
 	/// straight through to the contract on every access, so values are never cached here.
 	/// </summary>
-	public class ActionRecordContractToViewHostAdapter : Taltavex.Racoon.Modules.AddInView.Contracts.IActionRecord
+	public class ActionRecordContractToViewHostAdapter : IActionRecord
 	{
-		private Taltavex.Racoon.Modules.Contract.Contracts.IActionRecordContract _contract;
+		private IActionRecordContract _contract;
         private ContractHandle _handle;
 			   
-		public ActionRecordContractToViewHostAdapter(Taltavex.Racoon.Modules.Contract.Contracts.IActionRecordContract contract)
+		public ActionRecordContractToViewHostAdapter(IActionRecordContract contract)
 		{
 			_contract = contract;
             // The handle holds a lifetime token on the contract for as long as this adapter is
@@ -49,7 +50,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.ActionRecord
 
 		}
 
-        public Taltavex.Racoon.Modules.AddInView.Contracts.IDataType SessionDataType
+        public IDataType SessionDataType
 		{
 			get
 			{

@@ -1,5 +1,6 @@
 using System.Runtime.Remoting;
 using Taltavex.Racoon.Modules.AddInView.Contracts;
+using Taltavex.Racoon.Modules.Contract.Contracts;
 
 namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.ActionRecord
 {
@@ -9,7 +10,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.ActionRecord
     /// </summary>
     public class ActionRecordHostAdapter
     {
-        internal static IActionRecord ContractToViewAdapter(Contract.Contracts.IActionRecordContract contract)
+        internal static IActionRecord ContractToViewAdapter(IActionRecordContract contract)
         {
             // The type check runs only when the object is in this AppDomain, since a remote proxy
             // never has the adapter's type. The match is on the exact type, so a derived type
@@ -27,7 +28,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.ActionRecord
         /// This is the mirror of ContractToViewAdapter. A view that was made from a contract
         /// returns that same contract.
         /// </summary>
-        internal static Contract.Contracts.IActionRecordContract ViewToContractAdapter(IActionRecord view)
+        internal static IActionRecordContract ViewToContractAdapter(IActionRecord view)
         {            
             if (!RemotingServices.IsObjectOutOfAppDomain(view) &&
                 view.GetType().Equals(typeof(ActionRecordContractToViewHostAdapter)))

@@ -1,4 +1,5 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 using System.AddIn.Pipeline;
 using System;
 using System.AddIn.Contract;
@@ -10,11 +11,11 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.ActionRecord
 	/// Exposes a plug-in side action record view as a contract. ContractBase supplies the lifetime
 	/// handling that the far side's handle relies on.
 	/// </summary>
-	public class ActionRecordViewToContractHostAdapter : ContractBase, Taltavex.Racoon.Modules.Contract.Contracts.IActionRecordContract
+	public class ActionRecordViewToContractHostAdapter : ContractBase, IActionRecordContract
 	{
-		private Taltavex.Racoon.Modules.AddInView.Contracts.IActionRecord _view;
+		private IActionRecord _view;
 
-		public ActionRecordViewToContractHostAdapter(Taltavex.Racoon.Modules.AddInView.Contracts.IActionRecord view)
+		public ActionRecordViewToContractHostAdapter(IActionRecord view)
 		{
 			_view = view;
 		}
@@ -77,7 +78,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.ActionRecord
 	    /// <summary>
 	    /// Used by ContractToViewAdapter so that a round trip yields the original view.
 	    /// </summary>
-	    internal Taltavex.Racoon.Modules.AddInView.Contracts.IActionRecord GetSourceView()
+	    internal IActionRecord GetSourceView()
 	    {
 	        return _view;
 	    }

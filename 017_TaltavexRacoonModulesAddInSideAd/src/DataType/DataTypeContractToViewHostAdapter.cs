@@ -1,4 +1,5 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 using System.AddIn.Pipeline;
 using System;
 using System.AddIn.Contract;
@@ -9,12 +10,12 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.DataType
 	/// Wraps a data type contract as a view. Unlike the other records, Format and Version can be
 	/// written, and writes go straight to the contract.
 	/// </summary>
-	public class DataTypeContractToViewHostAdapter : Taltavex.Racoon.Modules.AddInView.Contracts.IDataType
+	public class DataTypeContractToViewHostAdapter : IDataType
 	{
-		private Taltavex.Racoon.Modules.Contract.Contracts.IDataTypeContract _contract;
+		private IDataTypeContract _contract;
         private ContractHandle _handle;
 			   
-		public DataTypeContractToViewHostAdapter(Taltavex.Racoon.Modules.Contract.Contracts.IDataTypeContract contract)
+		public DataTypeContractToViewHostAdapter(IDataTypeContract contract)
 		{
 			_contract = contract;
             // Keeps the contract alive through its lifetime token while this view exists.

@@ -1,5 +1,6 @@
 using System.Runtime.Remoting;
 using Taltavex.Racoon.Modules.AddInView.Contracts;
+using Taltavex.Racoon.Modules.Contract.Contracts;
 
 namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.DataType
 {
@@ -9,7 +10,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.DataType
     /// </summary>
     public class DataTypeHostAdapter
     {
-        internal static IDataType ContractToViewAdapter(Contract.Contracts.IDataTypeContract contract)
+        internal static IDataType ContractToViewAdapter(IDataTypeContract contract)
         {
             // Only in-domain objects can be checked against the local adapter type. Proxies always
             // get a new wrapper.
@@ -26,7 +27,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.DataType
         /// A view that already wraps a contract yields that contract, so repeated crossings do not
         /// stack adapters.
         /// </summary>
-        internal static Contract.Contracts.IDataTypeContract ViewToContractAdapter(IDataType view)
+        internal static IDataTypeContract ViewToContractAdapter(IDataType view)
         {            
             if (!RemotingServices.IsObjectOutOfAppDomain(view) &&
                 view.GetType().Equals(typeof(DataTypeContractToViewHostAdapter)))

@@ -1,4 +1,5 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 using System.AddIn.Pipeline;
 using System;
 using System.AddIn.Contract;
@@ -9,11 +10,11 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.DataType
 	/// Exposes a data type view as a contract. Setters write through to the view, so the caller
 	/// sees changes made from the host side.
 	/// </summary>
-	public class DataTypeViewToContractAdapter : ContractBase, Taltavex.Racoon.Modules.Contract.Contracts.IDataTypeContract
+	public class DataTypeViewToContractAdapter : ContractBase, IDataTypeContract
 	{
-		private Taltavex.Racoon.Modules.AddInView.Contracts.IDataType _view;
+		private IDataType _view;
 		
-		public DataTypeViewToContractAdapter(Taltavex.Racoon.Modules.AddInView.Contracts.IDataType view)
+		public DataTypeViewToContractAdapter(IDataType view)
 		{
 			_view = view;
 		}
@@ -49,7 +50,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.DataType
 	    /// <summary>
 	    /// Used when this contract crosses back, so the caller gets its own view again.
 	    /// </summary>
-	    internal Taltavex.Racoon.Modules.AddInView.Contracts.IDataType GetSourceView()
+	    internal IDataType GetSourceView()
 	    {
 	        return _view;
 	    }

@@ -1,4 +1,5 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 using System.AddIn.Pipeline;
 using System.AddIn.Contract;
 using System.Diagnostics;
@@ -9,12 +10,12 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.InitializationD
 	/// Wraps the startup data contract. It carries the local settings bytes and a logging channel
 	/// back to the host.
 	/// </summary>
-	public class InitializationDataContractToViewHostAdapter : Taltavex.Racoon.Modules.AddInView.Contracts.IInitializationData
+	public class InitializationDataContractToViewHostAdapter : IInitializationData
 	{
-		private Taltavex.Racoon.Modules.Contract.Contracts.IInitializationDataContract _contract;
+		private IInitializationDataContract _contract;
         private ContractHandle _handle;
 			   
-		public InitializationDataContractToViewHostAdapter(Taltavex.Racoon.Modules.Contract.Contracts.IInitializationDataContract contract)
+		public InitializationDataContractToViewHostAdapter(IInitializationDataContract contract)
 		{
 			_contract = contract;
             // The lifetime token keeps the contract reachable while the plug-in still holds this
@@ -40,7 +41,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.InitializationD
 	    /// <summary>
 	    /// Lets ViewToContractAdapter unwrap back to the original contract.
 	    /// </summary>
-	    internal Taltavex.Racoon.Modules.Contract.Contracts.IInitializationDataContract GetSourceContract()
+	    internal IInitializationDataContract GetSourceContract()
 	    {
 	        return _contract;
 	    }

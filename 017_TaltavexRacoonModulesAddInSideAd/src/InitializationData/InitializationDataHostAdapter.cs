@@ -1,5 +1,6 @@
 using System.Runtime.Remoting;
 using Taltavex.Racoon.Modules.AddInView.Contracts;
+using Taltavex.Racoon.Modules.Contract.Contracts;
 
 namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.InitializationData
 {
@@ -9,7 +10,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.InitializationD
         /// Turns startup data contracts into views, and returns the original view when the contract
         /// is one of our own adapters.
         /// </summary>
-        internal static IInitializationData ContractToViewAdapter(Contract.Contracts.IInitializationDataContract contract)
+        internal static IInitializationData ContractToViewAdapter(IInitializationDataContract contract)
         {
             // An out-of-domain proxy cannot be one of these adapters, so the type test is skipped
             // for it.
@@ -26,7 +27,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.InitializationD
         /// This is the reverse direction. A view that wraps a contract gives back that contract,
         /// not a new adapter.
         /// </summary>
-        internal static Contract.Contracts.IInitializationDataContract ViewToContractAdapter(IInitializationData view)
+        internal static IInitializationDataContract ViewToContractAdapter(IInitializationData view)
         {            
             if (!RemotingServices.IsObjectOutOfAppDomain(view) &&
                 view.GetType().Equals(typeof(InitializationDataContractToViewHostAdapter)))

@@ -1,4 +1,5 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 using System.AddIn.Pipeline;
 using System.AddIn.Contract;
 using System.Diagnostics;
@@ -9,11 +10,11 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.InitializationD
 	/// Presents startup data views as contracts. ContractBase provides the token-based lifetime
 	/// that the far side acquires.
 	/// </summary>
-	public class InitializationDataViewToContractAdapter : ContractBase, Taltavex.Racoon.Modules.Contract.Contracts.IInitializationDataContract
+	public class InitializationDataViewToContractAdapter : ContractBase, IInitializationDataContract
 	{
-		private Taltavex.Racoon.Modules.AddInView.Contracts.IInitializationData _view;
+		private IInitializationData _view;
 
-		public InitializationDataViewToContractAdapter(Taltavex.Racoon.Modules.AddInView.Contracts.IInitializationData view)
+		public InitializationDataViewToContractAdapter(IInitializationData view)
 		{
 			_view = view;
 		}
@@ -36,7 +37,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.InitializationD
 	    /// <summary>
 	    /// Used by the reverse conversion to recover the original view.
 	    /// </summary>
-	    internal Taltavex.Racoon.Modules.AddInView.Contracts.IInitializationData GetSourceView()
+	    internal IInitializationData GetSourceView()
 	    {
 	        return _view;
 	    }

@@ -1,4 +1,5 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 using System.AddIn.Pipeline;
 using System;
 using System.AddIn.Contract;
@@ -10,12 +11,12 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.PatientRecord
 	/// on each access, so the values are never copied into this object. Nullable DateOfBirth keeps
 	/// a missing birth date as null instead of a default date.
 	/// </summary>
-	internal class PatientRecordContractToViewHostAdapter : Taltavex.Racoon.Modules.AddInView.Contracts.IPatientRecord
+	internal class PatientRecordContractToViewHostAdapter : IPatientRecord
 	{
-		private Taltavex.Racoon.Modules.Contract.Contracts.IPatientRecordContract _contract;
+		private IPatientRecordContract _contract;
         private ContractHandle _handle;
 			   
-		public PatientRecordContractToViewHostAdapter(Taltavex.Racoon.Modules.Contract.Contracts.IPatientRecordContract contract)
+		public PatientRecordContractToViewHostAdapter(IPatientRecordContract contract)
 		{
 			_contract = contract;
             // The handle holds the contract's lifetime token so that the patient record stays

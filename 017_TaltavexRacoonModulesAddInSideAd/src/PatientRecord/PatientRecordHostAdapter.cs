@@ -1,5 +1,6 @@
 using System.Runtime.Remoting;
 using Taltavex.Racoon.Modules.AddInView.Contracts;
+using Taltavex.Racoon.Modules.Contract.Contracts;
 
 namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.PatientRecord
 {
@@ -9,7 +10,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.PatientRecord
     /// </summary>
     public class PatientRecordHostAdapter
     {
-        internal static IPatientRecord ContractToViewAdapter(Contract.Contracts.IPatientRecordContract contract)
+        internal static IPatientRecord ContractToViewAdapter(IPatientRecordContract contract)
         {
             // The exact-type test applies only to objects in this AppDomain, because remote
             // proxies always get a fresh wrapper.
@@ -26,7 +27,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.PatientRecord
         /// A view that wraps a contract returns that contract, so repeated passes do not stack
         /// adapters.
         /// </summary>
-        internal static Contract.Contracts.IPatientRecordContract ViewToContractAdapter(IPatientRecord view)
+        internal static IPatientRecordContract ViewToContractAdapter(IPatientRecord view)
         {            
             if (!RemotingServices.IsObjectOutOfAppDomain(view) &&
                 view.GetType().Equals(typeof(PatientRecordContractToViewHostAdapter)))

@@ -1,4 +1,5 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 using System.AddIn.Pipeline;
 using System;
 using System.AddIn.Contract;
@@ -9,11 +10,11 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.PatientRecord
 	/// Exposes a patient record view as a contract. All values are read from the view when they are
 	/// requested, so nothing is snapshotted when the adapter is created.
 	/// </summary>
-	public class PatientRecordViewToContractHostAdapter : ContractBase, Taltavex.Racoon.Modules.Contract.Contracts.IPatientRecordContract
+	public class PatientRecordViewToContractHostAdapter : ContractBase, IPatientRecordContract
 	{
-		private Taltavex.Racoon.Modules.AddInView.Contracts.IPatientRecord _view;
+		private IPatientRecord _view;
 
-		public PatientRecordViewToContractHostAdapter(Taltavex.Racoon.Modules.AddInView.Contracts.IPatientRecord view)
+		public PatientRecordViewToContractHostAdapter(IPatientRecord view)
 		{
 			_view = view;
 		}
@@ -176,7 +177,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.PatientRecord
 	    /// <summary>
 	    /// Used by ContractToViewAdapter to return the original view after a round trip.
 	    /// </summary>
-	    internal Taltavex.Racoon.Modules.AddInView.Contracts.IPatientRecord GetSourceView()
+	    internal IPatientRecord GetSourceView()
 	    {
 	        return _view;
 	    }

@@ -1,4 +1,5 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 using System.AddIn.Pipeline;
 using System;
 using System.AddIn.Contract;
@@ -11,12 +12,12 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.RacoonCallback
 	/// Plug-in side view of the host callbacks. Each call forwards to the contract, and view
 	/// arguments are converted to contracts before they cross.
 	/// </summary>
-	public class RacoonCallbackContractToViewHostAdapter : Taltavex.Racoon.Modules.AddInView.Contracts.IRacoonCallback
+	public class RacoonCallbackContractToViewHostAdapter : IRacoonCallback
 	{
-		private Taltavex.Racoon.Modules.Contract.Contracts.IRacoonCallbackContract _contract;
+		private IRacoonCallbackContract _contract;
         private ContractHandle _handle;
 			   
-		public RacoonCallbackContractToViewHostAdapter(Taltavex.Racoon.Modules.Contract.Contracts.IRacoonCallbackContract contract)
+		public RacoonCallbackContractToViewHostAdapter(IRacoonCallbackContract contract)
 		{
 			_contract = contract;
             // The lifetime token keeps the host callback contract alive for as long as the plug-in
@@ -24,7 +25,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.RacoonCallback
             _handle = new ContractHandle(_contract);
 		}
 
-		public void SaveSessionData(byte[] data, Taltavex.Racoon.Modules.AddInView.Contracts.IDataType type)
+		public void SaveSessionData(byte[] data, IDataType type)
 		{
             // The data type is converted on each call. If it is already a wrapped contract, the
             // original contract is passed instead of a new adapter.
@@ -55,7 +56,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.RacoonCallback
 			return _contract.LoadResourceAsync(resourceId);
 		}
 		
-        public Guid SaveResourceAsync(Taltavex.Racoon.Modules.AddInView.Contracts.IResourceRecord resource)
+        public Guid SaveResourceAsync(IResourceRecord resource)
 		{
 			// The resource view must become a contract before it crosses. An adapter that wraps a
 			// contract is unwrapped to its source.

@@ -1,5 +1,6 @@
 using System.Runtime.Remoting;
 using Taltavex.Racoon.Modules.AddInView.Contracts;
+using Taltavex.Racoon.Modules.Contract.Contracts;
 
 namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.RacoonCallback
 {
@@ -9,7 +10,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.RacoonCallback
     /// </summary>
     public class RacoonCallbackHostAdapter
     {
-        internal static IRacoonCallback ContractToViewAdapter(Contract.Contracts.IRacoonCallbackContract contract)
+        internal static IRacoonCallback ContractToViewAdapter(IRacoonCallbackContract contract)
         {
             // Proxies from another AppDomain are never this adapter type, so they skip the check
             // and are wrapped.
@@ -26,7 +27,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.RacoonCallback
         /// A view built from a contract yields that contract, so adapters do not nest on repeated
         /// crossings.
         /// </summary>
-        internal static Contract.Contracts.IRacoonCallbackContract ViewToContractAdapter(IRacoonCallback view)
+        internal static IRacoonCallbackContract ViewToContractAdapter(IRacoonCallback view)
         {            
             if (!RemotingServices.IsObjectOutOfAppDomain(view) &&
                 view.GetType().Equals(typeof(RacoonCallbackContractToViewHostAdapter)))

@@ -1,4 +1,5 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 using System.AddIn.Pipeline;
 using System;
 using System.AddIn.Contract;
@@ -11,11 +12,11 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.RacoonCallback
 	/// Exposes a callback view as a contract. Incoming contract arguments are converted to views
 	/// before each call reaches the view.
 	/// </summary>
-	public class RacoonCallbackViewToContractHostAdapter : ContractBase, Taltavex.Racoon.Modules.Contract.Contracts.IRacoonCallbackContract
+	public class RacoonCallbackViewToContractHostAdapter : ContractBase, IRacoonCallbackContract
 	{
-		private Taltavex.Racoon.Modules.AddInView.Contracts.IRacoonCallback _view;
+		private IRacoonCallback _view;
 
-		public RacoonCallbackViewToContractHostAdapter(Taltavex.Racoon.Modules.AddInView.Contracts.IRacoonCallback view)
+		public RacoonCallbackViewToContractHostAdapter(IRacoonCallback view)
 		{
 			_view = view;
 		}
@@ -67,7 +68,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.RacoonCallback
 	    /// <summary>
 	    /// Used by ContractToViewAdapter to return the original callback view.
 	    /// </summary>
-	    internal Taltavex.Racoon.Modules.AddInView.Contracts.IRacoonCallback GetSourceView()
+	    internal IRacoonCallback GetSourceView()
 	    {
 	        return _view;
 	    }

@@ -1,4 +1,5 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 using System.AddIn.Pipeline;
 using System.AddIn.Contract;
 
@@ -8,12 +9,12 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.ResourceRecord
 	/// Read-only view over a resource contract. The properties read through to the contract on
 	/// every access.
 	/// </summary>
-	public class ResourceRecordContractToViewHostAdapter : Taltavex.Racoon.Modules.AddInView.Contracts.IResourceRecord
+	public class ResourceRecordContractToViewHostAdapter : IResourceRecord
 	{
-		private Taltavex.Racoon.Modules.Contract.Contracts.IResourceRecordContract _contract;
+		private IResourceRecordContract _contract;
         private ContractHandle _handle;
 			   
-		public ResourceRecordContractToViewHostAdapter(Taltavex.Racoon.Modules.Contract.Contracts.IResourceRecordContract contract)
+		public ResourceRecordContractToViewHostAdapter(IResourceRecordContract contract)
 		{
 			_contract = contract;
             // The lifetime token keeps the resource contract valid while this view is held.

@@ -1,5 +1,6 @@
 using System.Runtime.Remoting;
 using Taltavex.Racoon.Modules.AddInView.Contracts;
+using Taltavex.Racoon.Modules.Contract.Contracts;
 
 namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.ResourceRecord
 {
@@ -9,7 +10,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.ResourceRecord
     /// </summary>
     public class ResourceRecordHostAdapter
     {
-        internal static IResourceRecord ContractToViewAdapter(Taltavex.Racoon.Modules.Contract.Contracts.IResourceRecordContract contract)
+        internal static IResourceRecord ContractToViewAdapter(IResourceRecordContract contract)
         {
             // Remote proxies skip the type test, since only objects in this AppDomain can be this
             // adapter type.
@@ -25,7 +26,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.ResourceRecord
         /// <summary>
         /// A view that wraps a contract yields that same contract and is not wrapped a second time.
         /// </summary>
-        internal static Taltavex.Racoon.Modules.Contract.Contracts.IResourceRecordContract ViewToContractAdapter(IResourceRecord view)
+        internal static IResourceRecordContract ViewToContractAdapter(IResourceRecord view)
         {            
             if (!RemotingServices.IsObjectOutOfAppDomain(view) &&
                 view.GetType().Equals(typeof(ResourceRecordContractToViewHostAdapter)))

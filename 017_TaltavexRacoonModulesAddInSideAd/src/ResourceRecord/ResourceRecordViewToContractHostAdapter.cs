@@ -1,4 +1,5 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 using System.AddIn.Pipeline;
 using System.AddIn.Contract;
 
@@ -8,11 +9,11 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.ResourceRecord
 	/// Exposes a resource view as a contract. Values come from the view when they are read, not
 	/// when the adapter is created.
 	/// </summary>
-	public class ResourceRecordViewToContractHostAdapter : ContractBase, Taltavex.Racoon.Modules.Contract.Contracts.IResourceRecordContract
+	public class ResourceRecordViewToContractHostAdapter : ContractBase, IResourceRecordContract
 	{
-		private Taltavex.Racoon.Modules.AddInView.Contracts.IResourceRecord _view;
+		private IResourceRecord _view;
 
-		public ResourceRecordViewToContractHostAdapter(Taltavex.Racoon.Modules.AddInView.Contracts.IResourceRecord view)
+		public ResourceRecordViewToContractHostAdapter(IResourceRecord view)
 		{
 			_view = view;
 		}
@@ -49,7 +50,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.ResourceRecord
 	    /// <summary>
 	    /// Used by ContractToViewAdapter to return the original resource view.
 	    /// </summary>
-	    internal Taltavex.Racoon.Modules.AddInView.Contracts.IResourceRecord GetSourceView()
+	    internal IResourceRecord GetSourceView()
 	    {
 	        return _view;
 	    }

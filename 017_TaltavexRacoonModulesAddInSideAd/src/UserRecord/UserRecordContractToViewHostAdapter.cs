@@ -1,4 +1,5 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
+using Taltavex.Racoon.Modules.AddInView.Contracts;
 using System.AddIn.Pipeline;
 using System.AddIn.Contract;
 
@@ -7,12 +8,12 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.UserRecord
 	/// <summary>
 	/// Read-only view over a user contract. Both names are read from the contract on each access.
 	/// </summary>
-	internal class UserRecordContractToViewHostAdapter : Taltavex.Racoon.Modules.AddInView.Contracts.IUserRecord
+	internal class UserRecordContractToViewHostAdapter : IUserRecord
 	{
-		private Taltavex.Racoon.Modules.Contract.Contracts.IUserRecordContract _contract;
+		private IUserRecordContract _contract;
         private ContractHandle _handle;
 			   
-		public UserRecordContractToViewHostAdapter(Taltavex.Racoon.Modules.Contract.Contracts.IUserRecordContract contract)
+		public UserRecordContractToViewHostAdapter(IUserRecordContract contract)
 		{
 			_contract = contract;
             // Holds the contract's lifetime token so the user record stays reachable while this

@@ -1,5 +1,6 @@
 using System.Runtime.Remoting;
 using Taltavex.Racoon.Modules.AddInView.Contracts;
+using Taltavex.Racoon.Modules.Contract.Contracts;
 
 namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.UserRecord
 {
@@ -9,7 +10,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.UserRecord
     /// </summary>
     public class UserRecordHostAdapter
     {
-        internal static IUserRecord ContractToViewAdapter(Contract.Contracts.IUserRecordContract contract)
+        internal static IUserRecord ContractToViewAdapter(IUserRecordContract contract)
         {
             // Only in-domain objects are type-checked, because proxies from another AppDomain
             // always get a new wrapper.
@@ -26,7 +27,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.UserRecord
         /// A view that wraps a contract returns that contract, so adapters never stack on repeated
         /// crossings.
         /// </summary>
-        internal static Contract.Contracts.IUserRecordContract ViewToContractAdapter(IUserRecord view)
+        internal static IUserRecordContract ViewToContractAdapter(IUserRecord view)
         {            
             if (!RemotingServices.IsObjectOutOfAppDomain(view) &&
                 view.GetType().Equals(typeof(UserRecordContractToViewHostAdapter)))

@@ -1,5 +1,6 @@
 using System.AddIn.Pipeline;
 using Taltavex.Racoon.Modules.AddInView.Contracts;
+using Taltavex.Racoon.Modules.Contract.Contracts;
 
 namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.UserRecord
 {
@@ -7,7 +8,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter.MinorAdapters.UserRecord
   /// Exposes an add-in side user record to the host through the contract; ContractBase provides the
   /// lifetime handling the cross-boundary reference needs.
   /// </summary>
-  public class UserRecordViewToContractHostAdapter : ContractBase, Contract.Contracts.IUserRecordContract
+  public class UserRecordViewToContractHostAdapter : ContractBase, IUserRecordContract
   {
       private IUserRecord _view;
 
