@@ -19,28 +19,28 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter
     [AddInAdapter]
     public class ViewToContractAddInSideAdapter : ContractBase, IRacoonModuleContract
     {
-        private AddInView.IModule _contract;
+        private AddInView.IModule _view;
 
         public ViewToContractAddInSideAdapter(AddInView.IModule view)
         {
-            _contract = view;
+            _view = view;
         }
 
         #region IRacoonModuleContract Members
 
         public void Initialize(IInitializationDataContract args)
         {
-            _contract.Initialize(InitializationDataHostAdapter.ContractToViewAdapter(args));
+            _view.Initialize(InitializationDataHostAdapter.ContractToViewAdapter(args));
         }
 
         public void SetLanguage(string languageId)
         {
-            _contract.SetLanguage(languageId);
+            _view.SetLanguage(languageId);
         }
 
         public string GetModuleName(string languageId)
         {
-            return _contract.GetModuleName(languageId);
+            return _view.GetModuleName(languageId);
         }
 
         /// <summary>
@@ -49,17 +49,17 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter
         /// </summary>
         public INativeHandleContract CreatePreviewControl()
         {
-            return FrameworkElementAdapters.ViewToContractAdapter(_contract.CreatePreviewControl());
+            return FrameworkElementAdapters.ViewToContractAdapter(_view.CreatePreviewControl());
         }
 
         public bool SupportsPrintPreview()
         {
-            return _contract.SupportsPrintPreview();
+            return _view.SupportsPrintPreview();
         }
 
         public void SaveResourceCompleted(Guid id)
         {
-            _contract.SaveResourceCompleted(id);
+            _view.SaveResourceCompleted(id);
         }
 
         /// <summary>
@@ -68,22 +68,22 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter
         /// </summary>
         public void LoadResourceCompleted(Guid taskId, Int32 recordId, IResourceRecordContract recordContract)
         {
-            _contract.LoadResourceCompleted(taskId, recordId, ResourceRecordHostAdapter.ContractToViewAdapter(recordContract));
+            _view.LoadResourceCompleted(taskId, recordId, ResourceRecordHostAdapter.ContractToViewAdapter(recordContract));
         }
 
         public void SaveSessionDataCompleted(bool success)
         {
-            _contract.SaveSessionDataCompleted(success);
+            _view.SaveSessionDataCompleted(success);
         }
 
         public void SaveUserSettingsCompleted(bool success)
         {
-            _contract.SaveUserSettingsCompleted(success);
+            _view.SaveUserSettingsCompleted(success);
         }
 
         public void UnloadAction()
         {
-            _contract.UnloadAction();
+            _view.UnloadAction();
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter
         /// </summary>
         public void Clenaup()
         {
-            _contract.Clenaup();
+            _view.Clenaup();
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter
         /// </summary>
         public void LoadAction(IActionRecordContract action, AccessMode mode, IRacoonStateContract stateContract, IRacoonCallbackContract callbackContract)
         {
-            _contract.LoadAction(ActionRecordHostAdapter.ContractToViewAdapter(action), (AddInView.AccessMode)mode, RacoonStateHostAdapter.ContractToViewAdapter(stateContract), RacoonCallbackHostAdapter.ContractToViewAdapter(callbackContract));
+            _view.LoadAction(ActionRecordHostAdapter.ContractToViewAdapter(action), (AddInView.AccessMode)mode, RacoonStateHostAdapter.ContractToViewAdapter(stateContract), RacoonCallbackHostAdapter.ContractToViewAdapter(callbackContract));
         }
 
         /// <summary>
@@ -109,12 +109,12 @@ namespace Taltavex.Racoon.Modules.AddInSideAdapter
         /// </summary>
         public void ShowPrintPreview(IntPtr owner)
         {
-            _contract.ShowPrintPreview(owner);
+            _view.ShowPrintPreview(owner);
         }
 
         public void ShowWindow(IntPtr owner)
         {
-            _contract.ShowWindow(owner);
+            _view.ShowWindow(owner);
         }
 
         #endregion
