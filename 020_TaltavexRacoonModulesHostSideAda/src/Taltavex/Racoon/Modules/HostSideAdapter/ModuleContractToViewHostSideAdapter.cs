@@ -62,9 +62,9 @@ namespace Taltavex.Racoon.Modules.HostSideAdapter
 			_contract.SaveResourceCompleted(id);
 		}
 
-		public void LoadResourceCompleted(Guid taskId, int recordId, IResourceRecord recordContract)
+		public void LoadResourceCompleted(Guid taskId, int recordId, IResourceRecord record)
 		{
-			_contract.LoadResourceCompleted(taskId, recordId, ResourceRecordHostAdapter.ViewToContractAdapter(recordContract));
+			_contract.LoadResourceCompleted(taskId, recordId, ResourceRecordHostAdapter.ViewToContractAdapter(record));
 		}
 
 		public void SaveSessionDataCompleted(bool success)
@@ -91,10 +91,10 @@ namespace Taltavex.Racoon.Modules.HostSideAdapter
 		/// Each host view argument is wrapped in its own contract adapter before it crosses, while
 		/// mode is converted by its numeric value.
 		/// </summary>
-		public void LoadAction(IActionRecord action, AccessMode mode, IRacoonState stateContract, IRacoonCallback callbackContract)
+		public void LoadAction(IActionRecord action, AccessMode mode, IRacoonState state, IRacoonCallback callback)
 		{
-			_contract.LoadAction(ActionRecordHostAdapter.ViewToContractAdapter(action), (Contract.AccessMode)mode, RacoonStateHostAdapter.ViewToContractAdapter(stateContract),
-				RacoonCallbackHostAdapter.ViewToContractAdapter(callbackContract));
+			_contract.LoadAction(ActionRecordHostAdapter.ViewToContractAdapter(action), (Contract.AccessMode)mode, RacoonStateHostAdapter.ViewToContractAdapter(state),
+				RacoonCallbackHostAdapter.ViewToContractAdapter(callback));
 		}
 
 		/// <summary>
