@@ -1,6 +1,7 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
 using Taltavex.Racoon.Modules.HostView.Contracts;
 using System.AddIn.Pipeline;
+using System.Diagnostics;
 
 namespace Taltavex.Racoon.Modules.HostSideAdapter.MinorAdapters.InitializationData
 {
@@ -29,7 +30,7 @@ namespace Taltavex.Racoon.Modules.HostSideAdapter.MinorAdapters.InitializationDa
             }
         }
 
-        public void Log(System.Diagnostics.TraceEventType eventType, string message)
+        public void Log(TraceEventType eventType, string message)
         {
             _contract.Log(eventType, message);
         }

@@ -1,6 +1,7 @@
 using Taltavex.Racoon.Modules.Contract.Contracts;
 using Taltavex.Racoon.Modules.HostView.Contracts;
 using System.AddIn.Pipeline;
+using System.Diagnostics;
 using System.Runtime.Remoting;
 
 namespace Taltavex.Racoon.Modules.HostSideAdapter.MinorAdapters.InitializationData
@@ -26,7 +27,7 @@ namespace Taltavex.Racoon.Modules.HostSideAdapter.MinorAdapters.InitializationDa
             }
         }
 
-        public void Log(System.Diagnostics.TraceEventType eventType, string message)
+        public void Log(TraceEventType eventType, string message)
         {
             _view.Log(eventType, message);
         }
